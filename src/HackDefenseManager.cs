@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class HackDefenseManager : MonoBehaviour
+{
+
+    void Start()
+    {
+        TimeProtection.onSpeedHackDetect += OnSpeedHackDetect;
+    }
+
+    private void OnSpeedHackDetect()
+    {
+        Application.Quit();
+    }
+}
