@@ -85,7 +85,7 @@ public class GUIManager : MonoBehaviour
 
             m_cObjectViewGUI_Ctrl.Req_BackKey();
 
-            if (DataManager.m_nPageGUI != DataManager.PAGE_GUI.NONE)
+            if (DataManager.m_nPageGUI != Enum.PAGE_GUI.NONE)
             {
                 m_cMainGUI_Ctrl.Evt_Btn_PageClose();
                 return;
@@ -192,7 +192,7 @@ public class GUIManager : MonoBehaviour
 
     public void Req_AdWarningWnd()
     {
-        if (DataManager.m_nPageGUI != DataManager.PAGE_GUI.NONE)
+        if (DataManager.m_nPageGUI != Enum.PAGE_GUI.NONE)
         {
             m_cMainGUI_Ctrl.Evt_Btn_PageClose();
         }
@@ -216,7 +216,7 @@ public class GUIManager : MonoBehaviour
 			break;
 		}
 
-        if (DataManager.m_nPageGUI != DataManager.PAGE_GUI.NONE)
+        if (DataManager.m_nPageGUI != Enum.PAGE_GUI.NONE)
         {
             m_cMainGUI_Ctrl.Evt_Btn_PageClose();
         }

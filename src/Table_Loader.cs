@@ -230,7 +230,7 @@ public class Table_Loader : MonoBehaviour
 	/// </summary>
 	public void Load_JewelSkill_Capacity()
 	{
-		string strPersistentPath = Application.persistentDataPath + "/7-3.TB_JewelSkill_Capacity";
+		string strPersistentPath = Application.persistentDataPath + "/7-3.TB_JewelSkill_Capacity.csv";
 		string strResourcePath = "TableFile/7-3.TB_JewelSkill_Capacity";
 		Load_Table_File(strPersistentPath, strResourcePath, Enum.TABLE_DATA.TB_JEWERSKILL_CAPACITY);
 	}

@@ -1,0 +1,6 @@
+public static class SaveManager
+{
+	public static void SaveData_All()
+	{
+	}
+}
