@@ -33,7 +33,8 @@ public static class Program
 
 		Scene scene = new Scene() { SpeedFactor = speed };
 		scene.Start();
-		Console.Write(scene.Changes());
+		scene.Changes();
+		Console.Write(scene.Show());
 		TextReader input = file == null ? Console.In : new StreamReader(file);
 		string line;
 		while (!scene.Quit && (line = input.ReadLine()) != null)

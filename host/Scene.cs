@@ -163,7 +163,15 @@ public class Scene
 	private object Child(Component owner, string name, Type t, bool own)
 	{
 		if (t == typeof(GameObject))
-			return new GameObject(name) { transform = { parent = owner.transform } };
+		{
+			GameObject obj = new GameObject(name) { transform = { parent = owner.transform } };
+			// NGUI's scroll views hold a panel, their grids a grid.
+			if (name.EndsWith("Scroll_View", StringComparison.Ordinal))
+				obj.AddComponent<UIPanel>();
+			else if (name.EndsWith("Scroll_Grid", StringComparison.Ordinal))
+				obj.AddComponent<UIGrid>();
+			return obj;
+		}
 		if (typeof(Texture).IsAssignableFrom(t) || t == typeof(Sprite))
 			return s_miLoad.MakeGenericMethod(t).Invoke(null, new object[] { name });
 		if (t == typeof(Camera))

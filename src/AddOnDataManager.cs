@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Data added after release: paid options from the shop, the hunt double attack, the review
-/// prompt and the coupons already used.
+/// prompt and the coupons already used. Saved with DataManager by SaveManager.
 /// </summary>
 public static class AddOnDataManager
 {
@@ -18,5 +18,18 @@ public static class AddOnDataManager
 	{
 		// Table_Data.COUPON.nIDX
 		public static List<int>	m_lstCouponUsed = new List<int>();
+	}
+
+	// 새 게임 값 (DataManager.New_Game)
+	public static void Initialize()
+	{
+		bEXP_HAMMER			= false;
+		bHUNT_ATTACK_ON		= false;
+		nHUNT_ATTACK		= 0;
+		bJEWEL_GROWTH_3		= false;
+		bJEWEL_GROWTH_RATE	= false;
+		bJEWEL_SLOT_OPEN	= false;
+		bREVIEW				= false;
+		USED_COUPON.m_lstCouponUsed = new List<int>();
 	}
 }

@@ -1,7 +1,11 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class Gem_Ctrl : MonoBehaviour
 {
+	// 보석판의 보석 (SaveManager 가 저장한다)
+	public List<Gem_Object> m_lstGem = new List<Gem_Object>();
+
 	public void Req_Make_Gem_Test(Enum.GEM_KIND nGemKind)
 	{
 	}

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -131,6 +132,55 @@ public static class Language_Data
         m_lstLanguageJewelAbrasive      = new List<LANG_SCRIPT>();  //연마제 관련 스크립트
 
         m_lstLanguageMission            = new List<LANG_SCRIPT>();  //미션 스크립트
+
+        Load_Language_Files();
+    }
+
+    // Resources/Language/*.csv: 한 줄 = 키|한국어|영어|스페인어|포르투갈어|독일어|중국어 간체|중국어 번체 (Scripts 는 언어마다 제목|설명 두 칸), '|' 로 나눔 (문구에 ',' 가 있음), "\n" = 줄바꿈, 없는 언어 칸 = 빈 문구, ';' 줄에서 끝
+    // GUI 의 키 = ID, Name/Scripts 의 키 = m_lstLanguage 뒤의 리스트 이름 (리스트 안의 줄 순서 = 인덱스)
+    public static void Load_Language_Files()
+    {
+        foreach (string[] arrCol in Read_Language_File("Language/Language_GUI", 1))
+            m_dicLanguage_GUI[arrCol[0]] = new LANG_GUI { strKor = arrCol[1], strEng = arrCol[2], strSpa = arrCol[3], strPor = arrCol[4], strGerm = arrCol[5], strChn_Simple = arrCol[6], strChn_Tradi = arrCol[7] };
+
+        foreach (string[] arrCol in Read_Language_File("Language/Language_Name", 1))
+            ((List<LANG_NAME>)typeof(Language_Data).GetField("m_lstLanguage" + arrCol[0]).GetValue(null)).Add(
+                new LANG_NAME { strKor = arrCol[1], strEng = arrCol[2], strSpa = arrCol[3], strPor = arrCol[4], strGerm = arrCol[5], strChn_Simple = arrCol[6], strChn_Tradi = arrCol[7] });
+
+        foreach (string[] arrCol in Read_Language_File("Language/Language_Scripts", 2))
+            ((List<LANG_SCRIPT>)typeof(Language_Data).GetField("m_lstLanguage" + arrCol[0]).GetValue(null)).Add(
+                new LANG_SCRIPT { strTitleKor = arrCol[1], strScriptsKor = arrCol[2], strTitleEng = arrCol[3], strScriptsEng = arrCol[4], strTitleSpa = arrCol[5], strScriptsSpa = arrCol[6],
+                                  strTitlePor = arrCol[7], strScriptsPor = arrCol[8], strTitleGerm = arrCol[9], strScriptsGerm = arrCol[10],
+                                  strTitleChn_Simple = arrCol[11], strScriptsChn_Simple = arrCol[12], strTitleChn_Tradi = arrCol[13], strScriptsChn_Tradi = arrCol[14] });
+    }
+
+    // nLangCol : 언어 하나의 칸 수. 키 + 7개 언어 칸으로 채운 줄들을 반환
+    private static List<string[]> Read_Language_File(string strResourcePath, int nLangCol)
+    {
+        List<string[]> lstLine = new List<string[]>();
+        TextAsset tempDataFileReader = Resources.Load(strResourcePath) as TextAsset;
+        if (tempDataFileReader == null)
+        {
+            Debug.Log("[ERROR] CAN'T FIND FILE! " + strResourcePath);
+            return lstLine;
+        }
+
+        StringReader dataReader = new StringReader(tempDataFileReader.text);
+        string tempLine = dataReader.ReadLine();
+        while (tempLine != null && !tempLine.Contains(";"))
+        {
+            if (tempLine.Length > 0)
+            {
+                string[] tempSplit = tempLine.Replace("\\n", "\n").Split('|');
+                string[] arrCol = new string[1 + 7 * nLangCol];
+                for (int i = 0; i < arrCol.Length; ++i)
+                    arrCol[i] = i < tempSplit.Length ? tempSplit[i] : string.Empty;
+                lstLine.Add(arrCol);
+            }
+            tempLine = dataReader.ReadLine();
+        }
+
+        return lstLine;
     }
 
     //요청된 아이디에 해당되는 언어 데이터를 반환

@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// Prints the game's service logs with their kind in front, e.g. "[IAP] OnInitialized: PASS".
+/// </summary>
 public class LogManager : MonoBehaviour
 {
 	public static LogManager instance;
@@ -11,5 +14,6 @@ public class LogManager : MonoBehaviour
 
 	public void Req_Report_Log(string strLog, Enum.LOG nKind)
 	{
+		Debug.Log("[" + nKind + "] " + strLog);
 	}
 }

@@ -1,22 +1,9 @@
-using System;
 using System.IO;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 /// <summary>Job 26 and the tables every job reads: Table_Loader from Resources, or a downloaded copy.</summary>
-public class TableTests : IDisposable
+public class TableTests : GameTest
 {
-	private readonly string m_strDataPath = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
-
-	public TableTests()
-	{
-		Directory.CreateDirectory(m_strDataPath);
-		Environment.SetEnvironmentVariable("GAME_DATA_PATH", m_strDataPath);
-	}
-
-	public void Dispose() => Directory.Delete(m_strDataPath, true);
-
 	private static void LoadTables() => new Scene().Get<Table_Loader>().Initialize();
 
 	[Fact]
