@@ -176,6 +176,9 @@ public class Scene
 			return s_miLoad.MakeGenericMethod(t).Invoke(null, new object[] { name });
 		if (t == typeof(Camera))
 			return Camera(name);
+		// A world object (Gem_Object, Enemy_Object, ...) is drawn by its own sprite: moving the sprite moves it.
+		if (t == typeof(SpriteRenderer) && !own && owner.GetType().Name.EndsWith("_Object", StringComparison.Ordinal))
+			return owner.gameObject.AddComponent<SpriteRenderer>();
 		if (t.Assembly == typeof(GUIManager).Assembly && m_dicInstance.TryGetValue(t, out Component single) && !own)
 			return single;
 		Component c = NewObject(name, owner.transform, t);

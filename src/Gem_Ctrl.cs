@@ -36,4 +36,18 @@ public class Gem_Ctrl : MonoBehaviour
 	{
 		return 0;
 	}
+
+	public void Req_Activate_Ctrl()
+	{
+		gameObject.SetActive(true);
+	}
+
+	public void Req_Deactivate_Ctrl()
+	{
+		gameObject.SetActive(false);
+	}
+
+	public void UpdateInput()
+	{
+	}
 }

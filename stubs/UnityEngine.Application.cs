@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine's device side (Application, Debug, Time, Input, Touch, KeyCode, SystemLanguage,
 // Resources): settings come from the environment (GAME_DATA_PATH, GAME_LANGUAGE, GAME_RESOURCES), input and the
-// clock from the host through Player, data files from the Resources folder; images are blank placeholders.
+// clock from the host through Player, data files from the Resources folder; images and sounds are blank placeholders.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -117,7 +117,7 @@ namespace UnityEngine
 		/// <summary>A TextAsset from &lt;path&gt;.csv or .txt if there is one, else a blank Texture2D.</summary>
 		public static Object Load(string path) { return (Object)Load_Text(path) ?? Image(path, false); }
 
-		/// <summary>TextAsset: the text file or null; Sprite / Texture / Texture2D: a blank placeholder.</summary>
+		/// <summary>TextAsset: the text file or null; Sprite / Texture / Texture2D / AudioClip: a blank placeholder.</summary>
 		public static T Load<T>(string path) where T : Object
 		{
 			Type t = typeof(T);
@@ -125,6 +125,7 @@ namespace UnityEngine
 			if (t == typeof(Object)) return Load(path) as T;
 			if (t == typeof(Sprite)) return Image(path, true) as T;
 			if (typeof(Texture).IsAssignableFrom(t)) return Image(path, false) as T;
+			if (t == typeof(AudioClip)) return Clip(path) as T;
 			return null;
 		}
 
@@ -150,6 +151,14 @@ namespace UnityEngine
 				s_dicImage[strKey] = obj;
 			}
 			return obj;
+		}
+
+		// A blank clip named after its path, kept with the images.
+		private static AudioClip Clip(string path)
+		{
+			if (!s_dicImage.TryGetValue("A:" + path, out Object obj))
+				s_dicImage["A:" + path] = obj = new AudioClip { name = path };
+			return (AudioClip)obj;
 		}
 	}
 }
