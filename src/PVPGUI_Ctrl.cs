@@ -218,6 +218,9 @@ public class PVPGUI_Ctrl : MonoBehaviour {
 	//-----------------------------------------------
 	public void Req_Fight_Result( bool bWin) {
 
+		// A knockout ends the fight before the time limit: its clock stops, so the result is given once.
+		CancelInvoke( "Invoke_TimeLimit");
+
 		// 데이터 저장
 		DataManager.Update_PVP_Data( bWin);
 
