@@ -48,6 +48,10 @@ public class Scene
 		List<Type> types = game.GetTypes()
 			.Where(t => typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericType && !s_setNotInScene.Contains(t.Name))
 			.OrderBy(t => t.Name, StringComparer.Ordinal).ToList();
+		// A class that the scene holds only as the rows of an array (GemHole_Object, StageBtn_Object) has no object of its own.
+		HashSet<Type> rows = new HashSet<Type>(types.SelectMany(t => t.GetFields()).Where(f => f.FieldType.IsArray).Select(f => f.FieldType.GetElementType()));
+		rows.ExceptWith(types.SelectMany(t => t.GetFields()).Select(f => f.FieldType));
+		types.RemoveAll(rows.Contains);
 		foreach (Type t in types)
 			m_dicInstance[t] = NewObject(t.Name, null, t);
 		foreach (Type t in types)
@@ -63,11 +67,15 @@ public class Scene
 		for (string line = reader.ReadLine(); line != null; line = reader.ReadLine())
 		{
 			string[] col = line.Split(',');
-			foreach (Component c in m_dicInstance.Values)
+			if (col.Length != 3)
+				continue;
+			// The clip plays on the object of the first script in the chain that hands the event on.
+			List<Type> called = m_dicInstance.Keys.Where(t => HasMethod(t, col[2])).ToList();
+			foreach (Type t in called)
 			{
-				Type t = c.GetType();
-				if (col.Length == 3 && HasMethod(t, col[2]) && !t.GetFields().Any(f => f.FieldType == typeof(Animator))
-					&& c.GetComponent<Animator>() == null)
+				Component c = m_dicInstance[t];
+				if (!t.GetFields().Any(f => f.FieldType == typeof(Animator)) && c.GetComponent<Animator>() == null
+					&& !called.Any(o => o != t && o.GetFields().Any(f => f.FieldType == t)))
 					c.gameObject.AddComponent<Animator>().defaultState = col[0];
 			}
 		}

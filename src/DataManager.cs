@@ -257,7 +257,7 @@ public static partial class DataManager
 	public static void New_Game()
 	{
 		Sword_Data				= new SWORD_DATA();
-		Sword_Increase_Value	= new SWORD_INCREASE_VALUE();
+		Sword_Increase_Data		= new SWORD_INCREASE_DATA();
 		Equipment_Data			= new EQUIPMENT_DATA();
 		Gem_Bonus				= new GEM_BONUS();
 		Point_Data				= new POINT_DATA { nGold_Point = START_GOLD, nAbrasive_Point = START_ABRASIVE };
@@ -289,6 +289,7 @@ public static partial class DataManager
 		AddOnDataManager.Initialize();
 
 		Set_Sword_Value();
+		Set_Sword_Increase_Value();
 		Set_Equipment_Value();
 		Set_Skill_Increase_Value();
 

@@ -40,6 +40,7 @@ public class GameManager : MonoBehaviour
 
 		// 자동 강화는 어느 화면에서나 쿨타임마다 (효과는 강화 화면에서만)
 		m_cSwordUpgrade_Ctrl.Update_Auto_Skill();
+		m_cGem_Ctrl.Update_Auto_Skill();
 	}
 
 	public void Req_Activate_Sword_View()

@@ -39,6 +39,7 @@ public class MainManager : MonoBehaviour
 		SaveManager.m_cGem_Ctrl = m_cGem_Ctrl;
 		SaveManager.LoadData_All();
 		DataManager.Set_Sword_Value();
+		DataManager.Set_Sword_Increase_Value();
 		DataManager.Set_Equipment_Value();
 		DataManager.Set_Skill_Increase_Value();
 
@@ -47,6 +48,7 @@ public class MainManager : MonoBehaviour
 		m_cSwordView_Ctrl.Initialize();
 		m_cPVP_Ctrl.Initialize();
 		m_cTitle_Ctrl.Initialize();
+		m_cGem_Ctrl.Initialize();
 
 		m_cGUIManager.Req_Activate_Title();
 		m_cTitle_Ctrl.Req_Activate_Ctrl();

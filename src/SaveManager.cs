@@ -29,7 +29,7 @@ public static class SaveManager
 	{
 		public int										nVersion = 1;
 		public DataManager.SWORD_DATA					Sword_Data;
-		public DataManager.SWORD_INCREASE_VALUE			Sword_Increase_Value;
+		public DataManager.SWORD_INCREASE_DATA			Sword_Increase_Data;
 		public DataManager.EQUIPMENT_DATA				Equipment_Data;
 		public DataManager.GEM_BONUS					Gem_Bonus;
 		public DataManager.JEWEL_DATA					Jewel_Data;
@@ -82,7 +82,7 @@ public static class SaveManager
 		SAVE_DATA stData = new SAVE_DATA
 		{
 			Sword_Data				= DataManager.Sword_Data,
-			Sword_Increase_Value	= DataManager.Sword_Increase_Value,
+			Sword_Increase_Data		= DataManager.Sword_Increase_Data,
 			Equipment_Data			= DataManager.Equipment_Data,
 			Gem_Bonus				= DataManager.Gem_Bonus,
 			Jewel_Data				= DataManager.Jewel_Data,
@@ -149,7 +149,7 @@ public static class SaveManager
 			return false;
 
 		DataManager.Sword_Data				= stData.Sword_Data;
-		DataManager.Sword_Increase_Value	= stData.Sword_Increase_Value;
+		DataManager.Sword_Increase_Data		= stData.Sword_Increase_Data;
 		DataManager.Equipment_Data			= stData.Equipment_Data;
 		DataManager.Gem_Bonus				= stData.Gem_Bonus;
 		DataManager.Jewel_Data				= stData.Jewel_Data;
