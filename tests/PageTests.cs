@@ -1,0 +1,76 @@
+using Xunit;
+
+/// <summary>Jobs 13 (quests), 14 (library), 15 (sword increase), 17 (equipment), 3 (tutorial) and 20 (buffs).</summary>
+public class PageTests : GameTest
+{
+	private const string SWORD_ROW = "SwordIncerase_Ctrl/m_Increase_Scroll_Grid/IncreaseSword_ScrollItem(Clone)#";
+	private const string EQUIP_ROW = "Equipment_Ctrl/m_Equipment_Scroll_Grid/Equipment_ScrollItem(Clone)#0";
+
+	private void To_Forge()
+	{
+		Start();
+		DataManager.Tutorial.bStoryDone = true;
+		Run("click TitleGUI_Ctrl Evt_Btn_GameStart");
+	}
+
+	[Fact]
+	public void Sword_increase_is_bought_with_its_price_and_refused_without()
+	{
+		To_Forge();
+		Run("click MainGUI_Ctrl Evt_Btn_SwordIncrease");
+		int nDamage = DataManager.Sword_Increase_Value.nDamage;
+		DataManager.Point_Data.nGold_Point = 100;
+		Run("click " + SWORD_ROW + "3 Evt_Btn_Purchace");
+		Assert.Equal(0, DataManager.Point_Data.nGold_Point);
+		Assert.True(DataManager.Sword_Increase_Value.nDamage > nDamage);
+		int nLevel = DataManager.Sword_Increase_Data.nDamage_LV;
+		Run("click " + SWORD_ROW + "3 Evt_Btn_Purchace");
+		Assert.Equal(nLevel, DataManager.Sword_Increase_Data.nDamage_LV);
+	}
+
+	[Fact]
+	public void Equipment_takes_300_abrasive_for_a_level()
+	{
+		To_Forge();
+		Run("click MainGUI_Ctrl Evt_Btn_Equipmnet");
+		DataManager.Point_Data.nAbrasive_Point = 350;
+		Run("click " + EQUIP_ROW + " Evt_Btn_Purchase");
+		Assert.Equal(50, DataManager.Point_Data.nAbrasive_Point);
+		DataManager.EQUIPMENT_DATA stEquip = DataManager.Equipment_Data;
+		Assert.Equal(1, stEquip.nHelmet_LV + stEquip.nArmor_LV + stEquip.nGloves_LV + stEquip.nBoots_LV + stEquip.nNecklace_LV + stEquip.nEarring_LV + stEquip.nRing_LV);
+	}
+
+	[Fact]
+	public void Forging_fills_a_quest_that_pays_once()
+	{
+		To_Forge();
+		DataManager.Quest_List.m_arrQuestValue[(int)Enum.QUEST_VALUE.FORGE] = Table_Data.m_lstQuest[0].ClearValue;
+		Run("click MainGUI_Ctrl Evt_Btn_Quest");
+		int nAbrasive = DataManager.Point_Data.nAbrasive_Point;
+		Run("click Quest_Ctrl Evt_Btn_GetPointAll");
+		Assert.Equal(nAbrasive + Table_Data.m_lstQuest[0].GemPoint, DataManager.Point_Data.nAbrasive_Point);
+		Run("click Quest_Ctrl Evt_Btn_GetPointAll");
+		Assert.Equal(nAbrasive + Table_Data.m_lstQuest[0].GemPoint, DataManager.Point_Data.nAbrasive_Point);
+	}
+
+	[Fact]
+	public void Library_shows_swords_up_to_the_level()
+	{
+		To_Forge();
+		Run("click MainGUI_Ctrl Evt_Btn_Library");
+		Assert.Contains("1 / 30", m_cScene.Show());
+	}
+
+	[Fact]
+	public void Exp_double_buff_by_ad_shows_its_icon_until_it_ends()
+	{
+		To_Forge();
+		DataManager.Tutorial.bTutorialDone = true;
+		Run("click MainGUI_Ctrl Evt_Btn_SwordIncrease", "click " + SWORD_ROW + "1 Evt_Btn_Purchace", "wait 6");
+		Assert.True(DataManager.Cool_Time.nExp_Buff_Sec > 0);
+		Run("click MainGUI_Ctrl Evt_Btn_PageClose", "wait 1");
+		Assert.NotEqual("00:00", m_cScene.Get<AD_Buf_Ctrl>().m_lbExpBuf_Time.text);
+		Run("wait 700");
+		Assert.Equal(0, DataManager.Cool_Time.nExp_Buff_Sec);
+	}
+}
