@@ -1,0 +1,52 @@
+using Xunit;
+
+/// <summary>Job 9 (hunt) and the rules it rests on.</summary>
+public class HuntTests : GameTest
+{
+	private static readonly string[] SWIPES = { "0.6", "-0.4", "-1.4", "-2.4", "-3.4" };
+
+	private void To_Hunt(int nStage)
+	{
+		Start();
+		DataManager.Tutorial.bStoryDone = true;
+		Run("click TitleGUI_Ctrl Evt_Btn_GameStart", "click MainGUI_Ctrl Evt_Btn_Hunt", "click MainGUI_Ctrl Evt_Hunt_Stage " + nStage);
+	}
+
+	private void Swipe_Until_Over(HuntGUI_Ctrl cHunt)
+	{
+		for (int i = 0; i < 30 && !cHunt.m_objWnd_StageOver.active; i++)
+			foreach (string y in SWIPES)
+				Run("drag -3 " + y + " 3 " + y, "release", "wait 0.3");
+	}
+
+	[Fact]
+	public void Swiping_kills_monsters_for_gold_until_stamina_runs_out()
+	{
+		To_Hunt(0);
+		Assert.Equal(DataManager.GAME_STATE.HUNT, DataManager.m_nGameState);
+		int nGold = DataManager.Point_Data.nGold_Point;
+		HuntGUI_Ctrl cHunt = m_cScene.Get<HuntGUI_Ctrl>();
+		Swipe_Until_Over(cHunt);
+
+		Assert.True(cHunt.m_objWnd_StageOver.active);
+		Assert.True(DataManager.m_fSword_Stamina_Hunt <= 0f);
+		Assert.True(DataManager.Point_Data.nGold_Point > nGold);
+		Assert.Equal(1, DataManager.UnLock.StageIDX);
+		Assert.True(DataManager.Quest_List.m_arrQuestValue[(int)Enum.QUEST_VALUE.HUNT] >= 20);
+	}
+
+	[Fact]
+	public void Critical_hits_do_more_damage()
+	{
+		To_Hunt(0);
+		Assert.True(DataManager.Get_Attack_Damage(true) > DataManager.Get_Attack_Damage(false));
+	}
+
+	[Fact]
+	public void Closing_a_hunt_goes_back_to_the_forge()
+	{
+		To_Hunt(0);
+		Run("click HuntGUI_Ctrl Evt_Btn_StageClose", "click HuntGUI_Ctrl Evt_Btn_StageClose_OK");
+		Assert.Equal(DataManager.GAME_STATE.SWORD_UPGRADE, DataManager.m_nGameState);
+	}
+}
