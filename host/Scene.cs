@@ -69,15 +69,14 @@ public class Scene
 			string[] col = line.Split(',');
 			if (col.Length != 3)
 				continue;
-			// The clip plays on the object of the first script in the chain that hands the event on.
-			List<Type> called = m_dicInstance.Keys.Where(t => HasMethod(t, col[2])).ToList();
+			// The clip plays on the object of the script it is named after (Reward_Ani: RewardAni_Object)
+			// when several scripts take its event.
+			List<Type> called = m_dicInstance.Keys.Where(t => HasMethod(t, col[2]) && !t.GetFields().Any(f => f.FieldType == typeof(Animator))).ToList();
+			if (called.Count > 1)
+				called.RemoveAll(t => !t.Name.StartsWith(col[0].Split('_')[0], StringComparison.Ordinal));
 			foreach (Type t in called)
-			{
-				Component c = m_dicInstance[t];
-				if (!t.GetFields().Any(f => f.FieldType == typeof(Animator)) && c.GetComponent<Animator>() == null
-					&& !called.Any(o => o != t && o.GetFields().Any(f => f.FieldType == t)))
-					c.gameObject.AddComponent<Animator>().defaultState = col[0];
-			}
+				if (m_dicInstance[t].GetComponent<Animator>() == null)
+					m_dicInstance[t].gameObject.AddComponent<Animator>().defaultState = col[0];
 		}
 	}
 
