@@ -149,7 +149,11 @@ public class Scene
 			else if (IsSceneType(ft))
 			{
 				bool own = fields.Count(o => o.FieldType == ft) > 1;
-				f.SetValue(owner, Child(owner, f.Name, ft, own));
+				object child = Child(owner, f.Name, ft, own);
+				// Of two figures of one kind (PVP_Ctrl's player and enemy), the enemy faces the player.
+				if (own && child is Component figure && f.Name.Contains("Enemy"))
+					figure.transform.localEulerAngles = new Vector3(0f, 180f, 0f);
+				f.SetValue(owner, child);
 			}
 			else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && f.GetValue(owner) == null)
 				f.SetValue(owner, Activator.CreateInstance(ft));

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The hunt's sword: a collider tagged "ATTACK" that follows the finger while it is down, so the
-/// monsters it passes get OnTriggerEnter2D. Every swing costs sword stamina
+/// monsters it passes get OnTriggerEnter2D. In a boss fight (Req_Set_Boss) it tells the boss what it
+/// touches. Every swing costs sword stamina
 /// (DataManager.m_fSword_Stamina_Hunt); a swing is one touch, and a finger dragged on past
 /// SWING_LENGTH swings again.
 /// </summary>
@@ -18,6 +19,7 @@ public class Attack_Ctrl : MonoBehaviour
 	[Header("Game Object")]
 	public GameObject		m_objDoubleAttack;			// 2배 공격 켜짐 표시
 
+	private Boss_Ctrl		m_cBoss_Ctrl;				// 보스전이면 그 보스
 	private bool			m_bSwing;
 	private float			m_fSwingLength;
 	private Vector3			m_vecLast;
@@ -84,6 +86,18 @@ public class Attack_Ctrl : MonoBehaviour
 		GetComponent<Collider2D>().enabled = false;
 	}
 
+	// 보스전 동안 검에 닿은 것을 보스에게 알린다 (null: 사냥)
+	public void Req_Set_Boss(Boss_Ctrl cBoss_Ctrl)
+	{
+		m_cBoss_Ctrl = cBoss_Ctrl;
+	}
+
+	void OnTriggerEnter2D(Collider2D coll)
+	{
+		if (m_cBoss_Ctrl != null)
+			m_cBoss_Ctrl.Evt_Attack(coll.gameObject);
+	}
+
 	public void Req_DoubleAttack_ONOFF()
 	{
 		// 사냥 2배 공격을 사지 않았으면 켤 수 없다
@@ -107,7 +121,7 @@ public class Attack_Ctrl : MonoBehaviour
 		DataManager.Update_GUI();
 		Sound_Manager.instance.Req_Play_Sound(Enum.SOUND.ATTACK);
 
-		if (DataManager.m_fSword_Stamina_Hunt <= DataManager.Get_Stamina() * STAMINA_WARN)
+		if (m_cBoss_Ctrl == null && DataManager.m_fSword_Stamina_Hunt <= DataManager.Get_Stamina() * STAMINA_WARN)
 			m_cHuntGUI_Ctrl.Req_Stamina_Effect();
 	}
 }

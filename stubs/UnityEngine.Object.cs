@@ -146,11 +146,13 @@ namespace UnityEngine
 	{
 		internal Vector3 m_vLocalPos;
 		internal Vector3 m_vLocalScale = new Vector3(1f, 1f, 1f);
+		internal Vector3 m_vLocalEuler;
 		internal Transform m_trParent;
 		internal readonly List<Transform> m_lstChild = new List<Transform>();
 
 		public Vector3 localPosition { get { return m_vLocalPos; } set { m_vLocalPos = value; } }
 		public Vector3 localScale { get { return m_vLocalScale; } set { m_vLocalScale = value; } }
+		public Vector3 localEulerAngles { get { return m_vLocalEuler; } set { m_vLocalEuler = value; } }
 
 		// World position: the parents' positions added up (rotation and scale are not modelled).
 		public Vector3 position
@@ -166,7 +168,13 @@ namespace UnityEngine
 		public int GetChildCount() { return m_lstChild.Count; }
 		public Transform GetChild(int index) { return m_lstChild[index]; }
 
-		public void Translate(Vector3 translation) { m_vLocalPos = m_vLocalPos + translation; }
+		// Moves along the object's own axes: its turn about y (a figure facing left is turned 180 degrees).
+		public void Translate(Vector3 translation)
+		{
+			double dRad = m_vLocalEuler.y * Math.PI / 180.0;
+			float fCos = (float)Math.Cos(dRad), fSin = (float)Math.Sin(dRad);
+			m_vLocalPos = m_vLocalPos + new Vector3(translation.x * fCos + translation.z * fSin, translation.y, translation.z * fCos - translation.x * fSin);
+		}
 
 		// Turns the world position around point, in the x/y plane, by angle degrees about the z axis.
 		public void RotateAround(Vector3 point, Vector3 axis, float angle)

@@ -340,6 +340,7 @@ namespace UnityEngine
 			go.m_bActiveSelf = org.m_bActiveSelf;
 			go.transform.m_vLocalPos = org.transform.m_vLocalPos;
 			go.transform.m_vLocalScale = org.transform.m_vLocalScale;
+			go.transform.m_vLocalEuler = org.transform.m_vLocalEuler;
 			map[org] = go;
 			map[org.transform] = go.transform;
 			foreach (Component c in org.m_lstComp)
