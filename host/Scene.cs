@@ -45,6 +45,14 @@ public class Scene
 			Player.Seed(seed);
 		Camera(Main_Camera);
 		Assembly game = typeof(GUIManager).Assembly;
+		// Each scene is a new start of the program: the game's static state is as a fresh process has it.
+		foreach (Type t in game.GetTypes().Where(t => !t.ContainsGenericParameters))
+		{
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				if (!f.IsLiteral && !f.IsInitOnly)
+					f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+			t.TypeInitializer?.Invoke(null, null);
+		}
 		List<Type> types = game.GetTypes()
 			.Where(t => typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericType && !s_setNotInScene.Contains(t.Name))
 			.OrderBy(t => t.Name, StringComparer.Ordinal).ToList();
