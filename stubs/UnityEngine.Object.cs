@@ -15,6 +15,7 @@ namespace UnityEngine
 
 		public static T Instantiate<T>(T original) where T : Object { return Player.Clone(original); }
 		public static void Destroy(Object obj) { Player.Req_Destroy(obj); }
+		// One scene: every object lives until it is destroyed, so there is nothing more to keep.
 		public static void DontDestroyOnLoad(Object target) { }
 
 		// As in Unity, a destroyed object compares equal to null.

@@ -56,4 +56,46 @@ public class GemTests : GameTest
 			Run("click GemGUI_Ctrl Evt_Btn_Make_Gem");
 		Assert.Equal(DataManager.Skill_Increase_Value.nCapacity_Max, cGem.m_lstGem.Count);
 	}
+
+	[Fact]
+	public void Merge_takes_only_a_free_twin_and_growth_jumps_up_to_the_last_level()
+	{
+		Gem_Ctrl cGem = To_Gem_Screen();
+		cGem.Req_Make_Gem_Test(Enum.GEM_KIND.DAMAGE);
+		cGem.Req_Make_Gem_Test(Enum.GEM_KIND.DAMAGE);
+		Run("wait 1");
+		Gem_Object cA = cGem.m_lstGem[0], cB = cGem.m_lstGem[1];
+		Assert.False(cB.Req_Consume_Gem(Enum.GEM_KIND.CRITICAL_DMG, cA.nGEM_LEVEL - 1));
+		Assert.False(cB.Req_Consume_Gem(Enum.GEM_KIND.DAMAGE, cA.nGEM_LEVEL));
+		Assert.True(cB.Req_Consume_Gem(Enum.GEM_KIND.DAMAGE, cA.nGEM_LEVEL - 1));
+
+		AddOnDataManager.bJEWEL_GROWTH_RATE = true;
+		AddOnDataManager.bJEWEL_GROWTH_3 = true;
+		DataManager.Skill_Data.nGrowth_Rate_LV = Table_Data.m_lstJewelSkill_Growth.Count - 1;
+		DataManager.Set_Skill_Increase_Value();
+		bool bJumped = false;
+		for (int i = 0; i < 20; i++)
+		{
+			int nBefore = cA.nGEM_LEVEL;
+			cA.Req_Combine_Gem();
+			int nStep = cA.nGEM_LEVEL - nBefore;
+			Assert.True(nStep == 1 || nStep == 3 || cA.nGEM_LEVEL == Table_Data.m_lstJEWEL_Damage.Count);
+			bJumped |= nStep == 3;
+		}
+		Assert.True(bJumped);
+		Assert.Equal(Table_Data.m_lstJEWEL_Damage.Count, cA.nGEM_LEVEL);
+		Assert.False(cA.Req_Consume_Gem(Enum.GEM_KIND.DAMAGE, cA.nGEM_LEVEL - 1));
+	}
+
+	[Fact]
+	public void Holes_take_their_own_kind_when_open_and_cost_gold_to_empty()
+	{
+		Gem_Ctrl cGem = To_Gem_Screen();
+		GemHole_Object cRed = cGem.m_arrGemHole[0], cLocked = cGem.m_arrGemHole[DataManager.Jewel_Data.nJewel_Hole_Cnt];
+		Assert.False(cRed.Req_Equip_Gem(Enum.GEM_KIND.CRITICAL_RATE, 0));
+		Assert.False(cLocked.Req_Equip_Gem(Enum.GEM_KIND.DAMAGE, 0));
+		Assert.True(cRed.Req_Equip_Gem(Enum.GEM_KIND.DAMAGE, 4));
+		Assert.False(cRed.Req_Equip_Gem(Enum.GEM_KIND.DAMAGE, 4));
+		Assert.Equal(Table_Data.m_lstJEWEL_Damage[4].nGold, cRed.Req_Get_RemoveGold());
+	}
 }

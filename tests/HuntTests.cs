@@ -31,15 +31,26 @@ public class HuntTests : GameTest
 		Assert.True(cHunt.m_objWnd_StageOver.active);
 		Assert.True(DataManager.m_fSword_Stamina_Hunt <= 0f);
 		Assert.True(DataManager.Point_Data.nGold_Point > nGold);
+		Assert.True(DataManager.Get_Attack_Damage(true) > DataManager.Get_Attack_Damage(false));
 		Assert.Equal(1, DataManager.UnLock.StageIDX);
 		Assert.True(DataManager.Quest_List.m_arrQuestValue[(int)Enum.QUEST_VALUE.HUNT] >= 20);
 	}
 
-	[Fact]
-	public void Critical_hits_do_more_damage()
+	[Theory]
+	[InlineData(0, false)]	// switched on but never bought: the hunt switches it off
+	[InlineData(1, true)]
+	public void Double_attack_strikes_twice_only_when_bought_and_on(int nBought, bool bDouble)
 	{
-		To_Hunt(0);
-		Assert.True(DataManager.Get_Attack_Damage(true) > DataManager.Get_Attack_Damage(false));
+		Start();
+		DataManager.Tutorial.bStoryDone = true;
+		AddOnDataManager.nHUNT_ATTACK = nBought;
+		AddOnDataManager.bHUNT_ATTACK_ON = true;
+		Run("click TitleGUI_Ctrl Evt_Btn_GameStart", "click MainGUI_Ctrl Evt_Btn_Hunt", "click MainGUI_Ctrl Evt_Hunt_Stage 0");
+		string strOut = "";
+		foreach (string y in SWIPES)
+			strOut += Run("drag -3 " + y + " 3 " + y, "release");
+		Assert.Contains("ENEMY_", strOut);
+		Assert.Equal(bDouble, strOut.Contains("HUNT_ATTACK_DOUBLE"));
 	}
 
 	[Fact]

@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>Jobs 13 (quests), 14 (library), 15 (sword increase), 17 (equipment), 3 (tutorial) and 20 (buffs).</summary>
+/// <summary>Jobs 13 (quests), 14 (library), 15 (sword increase), 16 (skill increase), 17 (equipment) and 15's double exp buff (job 20).</summary>
 public class PageTests : GameTest
 {
 	private const string SWORD_ROW = "SwordIncerase_Ctrl/m_Increase_Scroll_Grid/IncreaseSword_ScrollItem(Clone)#";
@@ -26,6 +26,22 @@ public class PageTests : GameTest
 		int nLevel = DataManager.Sword_Increase_Data.nDamage_LV;
 		Run("click " + SWORD_ROW + "3 Evt_Btn_Purchace");
 		Assert.Equal(nLevel, DataManager.Sword_Increase_Data.nDamage_LV);
+
+		DataManager.Point_Data.nGold_Point = 1000000;
+		DataManager.Sword_Increase_Data.nDamage_LV = Table_Data.m_lstSWORD_Increase_Attack.Count - 1;
+		Run("click " + SWORD_ROW + "3 Evt_Btn_Purchace");
+		Assert.Equal(Table_Data.m_lstSWORD_Increase_Attack.Count - 1, DataManager.Sword_Increase_Data.nDamage_LV);
+		Assert.Equal(1000000, DataManager.Point_Data.nGold_Point);
+	}
+
+	[Fact]
+	public void Skill_level_is_bought_with_gold()
+	{
+		To_Forge();
+		DataManager.Point_Data.nGold_Point = 1000;
+		Run("click MainGUI_Ctrl Evt_Btn_SKillIncrease", "click SkillIncrease_Ctrl/m_Skill_Scroll_Grid/IncreaseSkill_ScrollItem(Clone)#4 Evt_Btn_Purchace");
+		Assert.Equal(1, DataManager.Skill_Data.nDrop_Number_Max_LV);
+		Assert.Equal(1000 - Table_Data.m_lstJewelSkill_Number[1].nPrice, DataManager.Point_Data.nGold_Point);
 	}
 
 	[Fact]
