@@ -7,13 +7,9 @@ public class BossTests : GameTest
 
 	private BossGUI_Ctrl To_Boss(int nBoss, int nSwordIDX)
 	{
-		Start();
-		DataManager.Tutorial.bStoryDone = true;
-		DataManager.Tutorial.bTutorialDone = true;
+		Start_At_Forge(true, nSwordIDX);
 		DataManager.UnLock.BossIDX = nBoss;
-		DataManager.Sword_Data.nSword_IDX = nSwordIDX;
-		DataManager.Set_Sword_Value();
-		Run("click TitleGUI_Ctrl Evt_Btn_GameStart", "click MainGUI_Ctrl Evt_Btn_Boss", "click MainGUI_Ctrl Evt_Boss_Stage " + nBoss);
+		Run("click MainGUI_Ctrl Evt_Btn_Boss", "click MainGUI_Ctrl Evt_Boss_Stage " + nBoss);
 		BossGUI_Ctrl cBoss = m_cScene.Get<BossGUI_Ctrl>();
 		if (nBoss != 1)
 			Run("click BossGUI_Ctrl Evt_Btn_Rule_OK");

@@ -29,6 +29,17 @@ public abstract class GameTest : IDisposable
 		return m_cScene;
 	}
 
+	/// <summary>Starts with the story seen (the tutorial done when asked) and the sword at nSwordIDX, and presses start: the forge.</summary>
+	protected void Start_At_Forge(bool bTutorialDone = false, int nSwordIDX = 0)
+	{
+		Start();
+		DataManager.Tutorial.bStoryDone = true;
+		DataManager.Tutorial.bTutorialDone = bTutorialDone;
+		DataManager.Sword_Data.nSword_IDX = nSwordIDX;
+		DataManager.Set_Sword_Value();
+		Run("click TitleGUI_Ctrl Evt_Btn_GameStart");
+	}
+
 	/// <summary>Runs typed commands, one a line, and returns what they printed.</summary>
 	protected string Run(params string[] arrCommand)
 	{

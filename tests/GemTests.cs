@@ -6,10 +6,8 @@ public class GemTests : GameTest
 {
 	private Gem_Ctrl To_Gem_Screen()
 	{
-		Start();
-		DataManager.Tutorial.bStoryDone = true;
-		DataManager.Tutorial.bTutorialDone = true;
-		Run("click TitleGUI_Ctrl Evt_Btn_GameStart", "click GUIManager Evt_Btn_Upgrade");
+		Start_At_Forge(true);
+		Run("click GUIManager Evt_Btn_Upgrade");
 		return m_cScene.Get<Gem_Ctrl>();
 	}
 

@@ -7,9 +7,8 @@ public class HuntTests : GameTest
 
 	private void To_Hunt(int nStage)
 	{
-		Start();
-		DataManager.Tutorial.bStoryDone = true;
-		Run("click TitleGUI_Ctrl Evt_Btn_GameStart", "click MainGUI_Ctrl Evt_Btn_Hunt", "click MainGUI_Ctrl Evt_Hunt_Stage " + nStage);
+		Start_At_Forge();
+		Run("click MainGUI_Ctrl Evt_Btn_Hunt", "click MainGUI_Ctrl Evt_Hunt_Stage " + nStage);
 	}
 
 	private void Swipe_Until_Over(HuntGUI_Ctrl cHunt)
@@ -41,11 +40,10 @@ public class HuntTests : GameTest
 	[InlineData(1, true)]
 	public void Double_attack_strikes_twice_only_when_bought_and_on(int nBought, bool bDouble)
 	{
-		Start();
-		DataManager.Tutorial.bStoryDone = true;
+		Start_At_Forge();
 		AddOnDataManager.nHUNT_ATTACK = nBought;
 		AddOnDataManager.bHUNT_ATTACK_ON = true;
-		Run("click TitleGUI_Ctrl Evt_Btn_GameStart", "click MainGUI_Ctrl Evt_Btn_Hunt", "click MainGUI_Ctrl Evt_Hunt_Stage 0");
+		Run("click MainGUI_Ctrl Evt_Btn_Hunt", "click MainGUI_Ctrl Evt_Hunt_Stage 0");
 		string strOut = "";
 		foreach (string y in SWIPES)
 			strOut += Run("drag -3 " + y + " 3 " + y, "release");

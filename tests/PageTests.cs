@@ -6,17 +6,10 @@ public class PageTests : GameTest
 	private const string SWORD_ROW = "SwordIncerase_Ctrl/m_Increase_Scroll_Grid/IncreaseSword_ScrollItem(Clone)#";
 	private const string EQUIP_ROW = "Equipment_Ctrl/m_Equipment_Scroll_Grid/Equipment_ScrollItem(Clone)#0";
 
-	private void To_Forge()
-	{
-		Start();
-		DataManager.Tutorial.bStoryDone = true;
-		Run("click TitleGUI_Ctrl Evt_Btn_GameStart");
-	}
-
 	[Fact]
 	public void Sword_increase_is_bought_with_its_price_and_refused_without()
 	{
-		To_Forge();
+		Start_At_Forge();
 		Run("click MainGUI_Ctrl Evt_Btn_SwordIncrease");
 		int nDamage = DataManager.Sword_Increase_Value.nDamage;
 		DataManager.Point_Data.nGold_Point = 100;
@@ -37,7 +30,7 @@ public class PageTests : GameTest
 	[Fact]
 	public void Skill_level_is_bought_with_gold()
 	{
-		To_Forge();
+		Start_At_Forge();
 		DataManager.Point_Data.nGold_Point = 1000;
 		Run("click MainGUI_Ctrl Evt_Btn_SKillIncrease", "click SkillIncrease_Ctrl/m_Skill_Scroll_Grid/IncreaseSkill_ScrollItem(Clone)#4 Evt_Btn_Purchace");
 		Assert.Equal(1, DataManager.Skill_Data.nDrop_Number_Max_LV);
@@ -47,7 +40,7 @@ public class PageTests : GameTest
 	[Fact]
 	public void Equipment_takes_300_abrasive_for_a_level()
 	{
-		To_Forge();
+		Start_At_Forge();
 		Run("click MainGUI_Ctrl Evt_Btn_Equipmnet");
 		DataManager.Point_Data.nAbrasive_Point = 350;
 		Run("click " + EQUIP_ROW + " Evt_Btn_Purchase");
@@ -59,7 +52,7 @@ public class PageTests : GameTest
 	[Fact]
 	public void Forging_fills_a_quest_that_pays_once()
 	{
-		To_Forge();
+		Start_At_Forge();
 		DataManager.Quest_List.m_arrQuestValue[(int)Enum.QUEST_VALUE.FORGE] = Table_Data.m_lstQuest[0].ClearValue;
 		Run("click MainGUI_Ctrl Evt_Btn_Quest");
 		int nAbrasive = DataManager.Point_Data.nAbrasive_Point;
@@ -72,7 +65,7 @@ public class PageTests : GameTest
 	[Fact]
 	public void Library_shows_swords_up_to_the_level()
 	{
-		To_Forge();
+		Start_At_Forge();
 		Run("click MainGUI_Ctrl Evt_Btn_Library");
 		Assert.Contains("1 / 30", m_cScene.Show());
 	}
@@ -80,8 +73,7 @@ public class PageTests : GameTest
 	[Fact]
 	public void Exp_double_buff_by_ad_shows_its_icon_until_it_ends()
 	{
-		To_Forge();
-		DataManager.Tutorial.bTutorialDone = true;
+		Start_At_Forge(true);
 		Run("click MainGUI_Ctrl Evt_Btn_SwordIncrease", "click " + SWORD_ROW + "1 Evt_Btn_Purchace", "wait 6");
 		Assert.True(DataManager.Cool_Time.nExp_Buff_Sec > 0);
 		Run("click MainGUI_Ctrl Evt_Btn_PageClose", "wait 1");

@@ -4,20 +4,10 @@ using Xunit;
 /// <summary>Jobs 12 (PVP) and 23 (leaderboard and achievements).</summary>
 public class PvpTests : GameTest
 {
-	private void To_Forge(int nSwordIDX)
-	{
-		Start();
-		DataManager.Tutorial.bStoryDone = true;
-		DataManager.Tutorial.bTutorialDone = true;
-		DataManager.Sword_Data.nSword_IDX = nSwordIDX;
-		DataManager.Set_Sword_Value();
-		Run("click TitleGUI_Ctrl Evt_Btn_GameStart");
-	}
-
 	[Fact]
 	public void Pvp_warns_under_level_15_and_duels_the_computer_to_a_result()
 	{
-		To_Forge(13);
+		Start_At_Forge(true, 13);
 		Run("click MainGUI_Ctrl Evt_Btn_PvP");
 		Assert.True(m_cScene.Get<MainGUI_Ctrl>().m_objPVPWarn_Wnd.active);
 		Run("click MainGUI_Ctrl Evt_Btn_PVPWarn_Done");
@@ -43,7 +33,7 @@ public class PvpTests : GameTest
 	[Fact]
 	public void Forging_reports_the_sword_leaderboard_and_achievements()
 	{
-		To_Forge(0);
+		Start_At_Forge(true, 0);
 		for (int i = 0; i < 12; i++)
 			Run("touch 0 0", "release", "wait 0.1");
 		Assert.True(PlayGamesPlatform.Instance.Scores.ContainsKey("YOUR_LEADERBOARD_ID_SWORD"));

@@ -7,17 +7,10 @@ public class ShopSetupTests : GameTest
 {
 	private const string AD_SKIP_ROW = "Shop_Ctrl/m_Shop_Scroll_Grid/Shop_ScrollItem(Clone)#1";
 
-	private void To_Forge()
-	{
-		Start();
-		DataManager.Tutorial.bStoryDone = true;
-		Run("click TitleGUI_Ctrl Evt_Btn_GameStart");
-	}
-
 	[Fact]
 	public void Purchase_answered_unpaid_grants_nothing_and_paid_grants_the_item()
 	{
-		To_Forge();
+		Start_At_Forge();
 		Run("click MainGUI_Ctrl Evt_Btn_PageShop");
 		Run("click " + AD_SKIP_ROW + " Evt_Btn_Purchase");
 		Assert.False(DataManager.Shop_Data.bAD_SKIP);
@@ -32,7 +25,7 @@ public class ShopSetupTests : GameTest
 	[Fact]
 	public void Coupon_pays_once_and_music_toggle_is_kept()
 	{
-		To_Forge();
+		Start_At_Forge();
 		int nGold = DataManager.Point_Data.nGold_Point;
 		Run("click MainGUI_Ctrl Evt_Btn_PageSetup", "click Setup_Ctrl Evt_Btn_Coupon", "type Setup_Ctrl.m_lbCouponInput WELCOME", "click Setup_Ctrl Evt_Btn_Coupon_Done");
 		Assert.Equal(nGold + Table_Data.m_lstCoupon[0].nGold, DataManager.Point_Data.nGold_Point);
@@ -48,7 +41,7 @@ public class ShopSetupTests : GameTest
 	[Fact]
 	public void Cloud_load_brings_back_the_cloud_save()
 	{
-		To_Forge();
+		Start_At_Forge();
 		Run("click MainGUI_Ctrl Evt_Btn_PageSetup", "click Setup_Ctrl Evt_Btn_SaveData", "click Setup_Ctrl Evt_Btn_SaveData_OK");
 		int nGold = DataManager.Point_Data.nGold_Point;
 		DataManager.Update_GoldPoint(5000);

@@ -45,10 +45,7 @@ public class TutorialTests : GameTest
 	[Fact]
 	public void Buff_icon_shows_while_the_auto_forge_runs()
 	{
-		Start();
-		DataManager.Tutorial.bStoryDone = true;
-		DataManager.Tutorial.bTutorialDone = true;
-		Run("click TitleGUI_Ctrl Evt_Btn_GameStart");
+		Start_At_Forge(true);
 		Buff_Object cBuff = m_cScene.Get<MainGUI_Ctrl>().m_cBuff_Auto_Forge;
 		Assert.False(cBuff.gameObject.active);
 		DataManager.Skill_Data.nAuto_Forge_LV = 1;
