@@ -30,6 +30,9 @@ public class Scene
 	private readonly Dictionary<string, Camera> m_dicCamera = new Dictionary<string, Camera>();
 	private readonly Dictionary<GameObject, string> m_dicLastLabel = new Dictionary<GameObject, string>();
 	private readonly HashSet<GameObject> m_setLastActive = new HashSet<GameObject>();
+	// The buttons behind the handlers (Resources/ButtonEvents.csv): button class, field, handler class, method.
+	private readonly List<string[]> m_lstButtonEvent = new List<string[]>();
+	private GameObject m_objPage;
 	private Vector2? m_vFinger;
 	private double m_dDeviceTime;
 
@@ -65,6 +68,12 @@ public class Scene
 		foreach (Type t in types)
 			Fill(m_dicInstance[t]);
 		Add_Animators();
+		StringReader reader = new StringReader(Resources.Load<TextAsset>("ButtonEvents").text);
+		for (string line = reader.ReadLine(); line != null; line = reader.ReadLine())
+			m_lstButtonEvent.Add(line.Split(','));
+		// An open page covers the screen: a touch lands on its widget.
+		m_objPage = Get<MainGUI_Ctrl>().m_objPageGUI;
+		m_objPage.tag = "GUI";
 	}
 
 	// A script whose method an animation clip calls, and that plays no Animator of its own, sits on
@@ -222,6 +231,7 @@ public class Scene
 
 	private void Frame()
 	{
+		UICamera.hoveredObject = DataManager.m_nPageGUI != Enum.PAGE_GUI.NONE ? m_objPage : null;
 		Player.Frame(FRAME_SEC * SpeedFactor);
 		m_dDeviceTime += FRAME_SEC;
 		TimeProtection.Check(Time.time, m_dDeviceTime);
@@ -266,8 +276,9 @@ public class Scene
 		Frames(1);
 	}
 
-	/// <summary>A button press: the handler on the object named by its class or by its path.</summary>
-	public void Click(string target, string method, string arg = null)
+	/// <summary>A button press: the handler on the object named by its class or by its path. A handler whose
+	/// button is disabled or hidden takes no press: the line saying so is returned.</summary>
+	public string Click(string target, string method, string arg = null)
 	{
 		GameObject obj = Find(target) ?? throw new ArgumentException("no object " + target);
 		foreach (Component c in obj.GetComponents<Component>())
@@ -276,12 +287,27 @@ public class Scene
 				.FirstOrDefault(m => m.Name == method && m.GetParameters().Length == (arg == null ? 0 : 1));
 			if (mi == null)
 				continue;
+			string refused = Refused(c, method);
+			if (refused != null)
+				return refused;
 			object[] args = arg == null ? null : new[] { Convert(arg, mi.GetParameters()[0].ParameterType) };
 			mi.Invoke(c, args);
 			Frames(1);
-			return;
+			return null;
 		}
 		throw new ArgumentException("no method " + method + " on " + target);
+	}
+
+	private string Refused(Component handler, string method)
+	{
+		foreach (string[] row in m_lstButtonEvent.Where(r => r.Length == 4 && r[2] == handler.GetType().Name && r[3] == method))
+		{
+			Component owner = row[0] == row[2] ? handler : m_dicInstance.FirstOrDefault(p => p.Key.Name == row[0]).Value;
+			UIButton button = owner?.GetType().GetField(row[1])?.GetValue(owner) as UIButton;
+			if (button != null && (!button.isEnabled || !button.gameObject.activeInHierarchy))
+				return string.Format("refused: {0}.{1} is {2}\n", row[0], row[1], button.isEnabled ? "hidden" : "disabled");
+		}
+		return null;
 	}
 
 	private static object Convert(string arg, Type t)
@@ -351,6 +377,11 @@ public class Scene
 			if (obj.active && obj.transform.parent != null && IsWindow(obj) && obj.transform.childCount > 0)
 				sb.Append(' ').Append(Path(obj));
 		sb.AppendLine();
+		// The world objects a finger touches (jewels, holes, monsters): a collider outside the GUI.
+		foreach (GameObject obj in Player.Objects)
+			if (obj.active && obj.tag != "GUI" && obj.GetComponents<Component>().Any(c => c is Collider2D col && col.enabled))
+				sb.AppendLine(string.Format(CultureInfo.InvariantCulture, "touches: {0} at ({1:0.00}, {2:0.00}) {3}", Path(obj),
+					obj.transform.position.x, obj.transform.position.y, obj.GetComponent<SpriteRenderer>()?.sprite?.name ?? "-"));
 		sb.AppendLine(State());
 		return sb.ToString();
 	}
@@ -402,7 +433,11 @@ public class Scene
 		float F(int i) => float.Parse(w[i], CultureInfo.InvariantCulture);
 		switch (w[0])
 		{
-		case "click": Click(w[1], w[2], w.Length > 3 ? w[3] : null); break;
+		case "click":
+			string refused = Click(w[1], w[2], w.Length > 3 ? w[3] : null);
+			if (refused != null)
+				return refused;
+			break;
 		case "touch": Touch(F(1), F(2)); break;
 		case "drag": Drag(F(1), F(2), F(3), F(4)); break;
 		case "release": Release(); break;

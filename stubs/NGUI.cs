@@ -1,6 +1,6 @@
 // Stand-in for NGUI (Tasharen, global namespace) with its real inheritance chain: widgets keep the values the
 // scripts set (label text, colours, textures, button state, slider value and alpha); nothing is drawn.
-// UICamera.hoveredObject is set by the host (null unless set); SpringPanel.Begin moves the panel at once.
+// UICamera.hoveredObject is set by the host (the open page, else null); SpringPanel.Begin moves the panel at once.
 using UnityEngine;
 
 public abstract class UIRect : MonoBehaviour

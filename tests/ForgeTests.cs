@@ -56,6 +56,16 @@ public class ForgeTests : GameTest
 	}
 
 	[Fact]
+	public void Touch_on_an_open_page_does_not_forge()
+	{
+		Start_At_Forge(true);
+		Run("click MainGUI_Ctrl Evt_Btn_SKillIncrease", "touch 0 0", "release", "touch 0 0", "release", "wait 1");
+		Assert.Equal(0, DataManager.Sword_Data.nSword_EXP);
+		Run("click MainGUI_Ctrl Evt_Btn_PageClose", "touch 0 0", "release", "wait 1");
+		Assert.True(DataManager.Sword_Data.nSword_EXP > 0);
+	}
+
+	[Fact]
 	public void Full_fever_gives_gold_and_jewel_time_adds_exp()
 	{
 		Start();

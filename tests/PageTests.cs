@@ -4,6 +4,7 @@ using Xunit;
 public class PageTests : GameTest
 {
 	private const string SWORD_ROW = "SwordIncerase_Ctrl/m_Increase_Scroll_Grid/IncreaseSword_ScrollItem(Clone)#";
+	private const string SKILL_ROW = "SkillIncrease_Ctrl/m_Skill_Scroll_Grid/IncreaseSkill_ScrollItem(Clone)#";
 	private const string EQUIP_ROW = "Equipment_Ctrl/m_Equipment_Scroll_Grid/Equipment_ScrollItem(Clone)#0";
 
 	[Fact]
@@ -32,18 +33,28 @@ public class PageTests : GameTest
 	{
 		Start_At_Forge();
 		DataManager.Point_Data.nGold_Point = 1000;
-		Run("click MainGUI_Ctrl Evt_Btn_SKillIncrease", "click SkillIncrease_Ctrl/m_Skill_Scroll_Grid/IncreaseSkill_ScrollItem(Clone)#4 Evt_Btn_Purchace");
+		Run("click MainGUI_Ctrl Evt_Btn_SKillIncrease", "click " + SKILL_ROW + "4 Evt_Btn_Purchace");
 		Assert.Equal(1, DataManager.Skill_Data.nDrop_Number_Max_LV);
 		Assert.Equal(1000 - Table_Data.m_lstJewelSkill_Number[1].nPrice, DataManager.Point_Data.nGold_Point);
+	}
+
+	[Fact]
+	public void Ad_row_refuses_a_click_in_its_cool_time()
+	{
+		Start_At_Forge(true);
+		Run("click MainGUI_Ctrl Evt_Btn_SKillIncrease", "click " + SKILL_ROW + "0 Evt_Btn_Purchace", "wait 6");
+		int nGold = DataManager.Point_Data.nGold_Point;
+		Assert.Equal("refused: IncreaseSkill_ScrollItem.m_btnPurchase is disabled\n", Run("click " + SKILL_ROW + "0 Evt_Btn_Purchace"));
+		Run("wait 6");
+		Assert.Equal(nGold, DataManager.Point_Data.nGold_Point);
 	}
 
 	[Fact]
 	public void Equipment_takes_300_abrasive_for_a_level()
 	{
 		Start_At_Forge();
-		Run("click MainGUI_Ctrl Evt_Btn_Equipmnet");
 		DataManager.Point_Data.nAbrasive_Point = 350;
-		Run("click " + EQUIP_ROW + " Evt_Btn_Purchase");
+		Run("click MainGUI_Ctrl Evt_Btn_Equipmnet", "click " + EQUIP_ROW + " Evt_Btn_Purchase");
 		Assert.Equal(50, DataManager.Point_Data.nAbrasive_Point);
 		DataManager.EQUIPMENT_DATA stEquip = DataManager.Equipment_Data;
 		Assert.Equal(1, stEquip.nHelmet_LV + stEquip.nArmor_LV + stEquip.nGloves_LV + stEquip.nBoots_LV + stEquip.nNecklace_LV + stEquip.nEarring_LV + stEquip.nRing_LV);
