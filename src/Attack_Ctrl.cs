@@ -3,9 +3,9 @@ using UnityEngine;
 /// <summary>
 /// The hunt's sword: a collider tagged "ATTACK" that follows the finger while it is down, so the
 /// monsters it passes get OnTriggerEnter2D. In a boss fight (Req_Set_Boss) it tells the boss what it
-/// touches. Every swing costs sword stamina
-/// (DataManager.m_fSword_Stamina_Hunt); a swing is one touch, and a finger dragged on past
-/// SWING_LENGTH swings again.
+/// touches. The sword's range (DataManager.Get_Sword_Range) grows its hit area. Every swing costs
+/// sword stamina (DataManager.m_fSword_Stamina_Hunt); a swing is one touch, and a finger dragged on
+/// past SWING_LENGTH swings again.
 /// </summary>
 public class Attack_Ctrl : MonoBehaviour
 {
@@ -52,6 +52,9 @@ public class Attack_Ctrl : MonoBehaviour
 					return;
 				m_bSwing = true;
 				m_fSwingLength = 0f;
+				// 검의 사정거리 (검 강화 RANGE, EXTRA_RANGE) 만큼 베는 범위가 커진다
+				float fScale = 1f + DataManager.Get_Sword_Range();
+				transform.localScale = new Vector3(fScale, fScale, 1f);
 				Move(vecPos);
 				GetComponent<Collider2D>().enabled = true;
 				Swing();

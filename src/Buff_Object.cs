@@ -66,14 +66,17 @@ public class Buff_Object : MonoBehaviour
 		}
 	}
 
-	// 다음 발동까지 남은 초. 보석 자동 스킬은 DataManager 에 남은 시간이 없어 발동 간격을 보인다
+	// 다음 발동까지 남은 초
 	int Get_Time()
 	{
 		switch (m_nItemKind)
 		{
 			case Enum.INCREASE_ITEM.SWORD_AUTO_FORGE:	return DataManager.Cool_Time.nAuto_Forge_Sec;
 			case Enum.INCREASE_ITEM.SWORD_AUTO_HUNT:	return DataManager.Cool_Time.nAuto_Hunt_Sec;
-			default:									return Get_Interval();
+			case Enum.INCREASE_ITEM.JEWEL_AUTO_DROP:	return DataManager.Cool_Time.nAuto_Drop_Sec;
+			case Enum.INCREASE_ITEM.JEWEL_AUTO_COMBINE:	return DataManager.Cool_Time.nAuto_Combine_Sec;
+			case Enum.INCREASE_ITEM.ABRASIVE_AUTO_GET:	return DataManager.Cool_Time.nAuto_Abrasive_Sec;
+			default:									return 0;
 		}
 	}
 

@@ -74,6 +74,7 @@ public static partial class DataManager
 		public float	fExtra_Stamina;
 		public float	fCriticalRate;
 		public float	fExtra_CriticalRate;
+		public float	fGold_per;			// 귀걸이, 반지: 골드 획득 +%
 	}
 
 	// 장비 레벨 (Table_Data.m_lstEquipment_* 인덱스)
@@ -109,6 +110,9 @@ public static partial class DataManager
 		public int		nRecharge_Sec;
 		public int		nAuto_Forge_Sec;
 		public int		nAuto_Hunt_Sec;
+		public int		nAuto_Drop_Sec;
+		public int		nAuto_Combine_Sec;
+		public int		nAuto_Abrasive_Sec;
 		public int		nAbrasive_AD_Sec;
 		public int		nAbrasive_AD_Bonus;
 		public int		nPVP;
@@ -303,6 +307,23 @@ public static partial class DataManager
 		return Mathf.Max(nCount, QUEST_COUNT);
 	}
 
+	// 퀘스트를 다 채워 보상을 받을 수 있으면 true
+	public static bool Is_Quest_Clear(int nQuestIDX)
+	{
+		return Quest_List.m_arrQuestValue[nQuestIDX] >= Table_Data.m_lstQuest[nQuestIDX].ClearValue;
+	}
+
+	// 받을 수 있는 퀘스트가 하나라도 있으면 true (메인 화면의 보상 표시)
+	public static bool Is_Quest_Reward()
+	{
+		for (int i = 0; i < Table_Data.m_lstQuest.Count; i++)
+		{
+			if (Is_Quest_Clear(i))
+				return true;
+		}
+		return false;
+	}
+
 	/*****************************************/
 	public static void Init_GUI_UpdateCtrl(GUI_Update_Ctrl ctrl)
 	{
@@ -338,11 +359,12 @@ public static partial class DataManager
 		Update_GUI();
 	}
 
-	// 골드 2배 버프 중이면 두 배로 준다. 준 골드를 돌려준다
+	// 골드 2배 버프 중이면 두 배로, 귀걸이와 반지의 골드 획득 % 만큼 더 준다. 준 골드를 돌려준다
 	public static int Update_GoldBuffPoint(int nGold)
 	{
 		if (Cool_Time.nGold_Buff_Sec > 0)
 			nGold *= 2;
+		nGold += (int)(nGold * Equipment_Value.fGold_per / 100f);
 
 		Update_GoldPoint(nGold);
 		return nGold;
@@ -515,6 +537,7 @@ public static partial class DataManager
 		Equipment_Value.fExtra_CriticalRate	= stBoots.fValue_2;
 		Equipment_Value.nPVP_HP				= (int)stNecklace.fValue_1 + (int)stEarring.fValue_1;
 		Equipment_Value.nPVP_Damage			= (int)stNecklace.fValue_2 + (int)stRing.fValue_1;
+		Equipment_Value.fGold_per			= stEarring.fValue_2 + stRing.fValue_2;
 	}
 
 	/*****************************************/

@@ -130,6 +130,7 @@ public class Equipment_ScrollItem : MonoBehaviour
             // Stats are recomputed last so they reflect the new level, after the controller has
             // been notified.
             DataManager.Set_Equipment_Value();
+            DataManager.Update_GUI();
         }
     }
 

@@ -67,6 +67,7 @@ public class GUIManager : MonoBehaviour
     {
         m_cMainGUI_Ctrl.Req_Update_Buff_Objects();
         m_cMainGUI_Ctrl.Req_Update_PVP_Time();
+        m_cMainGUI_Ctrl.Req_Mark_QuestReward(DataManager.Is_Quest_Reward());
         m_cMainGUI_Ctrl.Req_Change_ShopTexture();
         m_cGemGUI_Ctrl.Req_Recharge_Gem();
         m_cAD_Buf_Ctrl.Update_GUI();

@@ -3,8 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// The jewel board: jewels dropped from the scene's template (Gem_Object copies), the sword's jewel
-/// holes, the finger handed over by GameManager, the bonus of the set jewels, the auto drop and auto
-/// combine skills and the restore of the saved jewels.
+/// holes, the finger handed over by GameManager, the bonus of the set jewels, the auto drop, auto
+/// combine and auto abrasive skills and the restore of the saved jewels.
 /// </summary>
 public class Gem_Ctrl : MonoBehaviour
 {
@@ -27,8 +27,6 @@ public class Gem_Ctrl : MonoBehaviour
 	public List<Gem_Object> m_lstGem = new List<Gem_Object>();
 
 	Gem_Object m_cTouch_Gem;				// 손가락 아래의 보석
-	float m_fAuto_Drop_Time;				// 다음 자동 드롭 시각 (0 : 꺼짐)
-	float m_fAuto_Combine_Time;				// 다음 자동 합성 시각 (0 : 꺼짐)
 
 	/// <summary>
 	/// Sets the holes, then puts the saved jewels back (SaveManager.m_lstGem_Record), so it must run
@@ -52,8 +50,6 @@ public class Gem_Ctrl : MonoBehaviour
 		}
 		m_lstGem.Clear();
 		m_cTouch_Gem = null;
-		m_fAuto_Drop_Time = 0.0f;
-		m_fAuto_Combine_Time = 0.0f;
 
 		Restore_Gem();
 		Evt_Update_Gem_Bonus(false);
@@ -192,14 +188,17 @@ public class Gem_Ctrl : MonoBehaviour
 		}
 	}
 
-	// 자동 드롭, 자동 합성 (GameManager 가 매 프레임 부른다). 스킬 표의 값이 쿨타임 초, 0 이면 꺼짐
+	// 자동 드롭, 자동 합성, 자동 연마석 (GameManager 가 매 프레임 부른다). 스킬 표의 값이 쿨타임 초, 0 이면 꺼짐
 	public void Update_Auto_Skill()
 	{
-		if (Check_Auto_Skill(Table_Data.m_lstJewelSkill_Drop, DataManager.Skill_Data.nAuto_Drop_Lv, ref m_fAuto_Drop_Time))
+		if (Check_Auto_Skill(Table_Data.m_lstJewelSkill_Drop, DataManager.Skill_Data.nAuto_Drop_Lv, ref DataManager.Cool_Time.nAuto_Drop_Sec))
 			Evt_Make_Gem_Btn(Enum.GEM_KIND.NONE);
 
-		if (Check_Auto_Skill(Table_Data.m_lstJewelSkill_Combine, DataManager.Skill_Data.nAuto_Combine_LV, ref m_fAuto_Combine_Time))
+		if (Check_Auto_Skill(Table_Data.m_lstJewelSkill_Combine, DataManager.Skill_Data.nAuto_Combine_LV, ref DataManager.Cool_Time.nAuto_Combine_Sec))
 			Auto_Combine();
+
+		if (Check_Auto_Skill(Table_Data.m_lstJewelSkill_Abrasive, DataManager.Skill_Data.nAuto_Abrasive_LV, ref DataManager.Cool_Time.nAuto_Abrasive_Sec))
+			DataManager.Update_AbrasivePoint(1);
 	}
 
 	/*****************************************/
@@ -303,30 +302,25 @@ public class Gem_Ctrl : MonoBehaviour
 		m_cTouch_Gem = null;
 	}
 
-	// 스킬이 꺼져 있으면 쿨타임을 지우고, 막 켜졌으면 쿨타임을 건다. 쿨타임이 끝나면 다시 걸고 true
-	static bool Check_Auto_Skill(List<Table_Data.INCREASE_ITEM> lstItem, int nLevel, ref float fTime)
+	// 스킬이 꺼져 있으면 남은 초 (DataManager.Cool_Time, MainManager 가 1초마다 줄인다) 를 지운다.
+	// 남은 초가 다 되면 발동 간격으로 다시 걸고 true (자동 강화처럼)
+	static bool Check_Auto_Skill(List<Table_Data.INCREASE_ITEM> lstItem, int nLevel, ref int nSec)
 	{
-		int nSec = 0;
+		int nInterval = 0;
 
 		if (lstItem != null && lstItem.Count > 0)
-			nSec = (int)lstItem[System.Math.Clamp(nLevel, 0, lstItem.Count - 1)].fValue;
+			nInterval = (int)lstItem[System.Math.Clamp(nLevel, 0, lstItem.Count - 1)].fValue;
 
-		if (nSec <= 0)
+		if (nInterval <= 0)
 		{
-			fTime = 0.0f;
+			nSec = 0;
 			return false;
 		}
 
-		if (fTime <= 0.0f)
-		{
-			fTime = Time.time + nSec;
-			return false;
-		}
-
-		if (Time.time < fTime)
+		if (nSec > 0)
 			return false;
 
-		fTime = Time.time + nSec;
+		nSec = nInterval;
 		return true;
 	}
 

@@ -52,6 +52,15 @@ public class GooglePlayManager : MonoBehaviour
 		PlayGamesPlatform.Instance.SignOut();
 	}
 
+	// 업적 보여주기: 로그인이 안 되어 있으면 리더보드처럼 로그인부터 한다
+	public void Req_ShowAchievement()
+	{
+		if (Social.localUser.authenticated)
+			Social.Active.ShowAchievementsUI();
+		else
+			LoginGPGS();
+	}
+
 	public string GetUserName()
 	{
 		return Social.localUser.userName;

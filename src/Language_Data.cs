@@ -175,6 +175,10 @@ public static class Language_Data
                 string[] arrCol = new string[1 + 7 * nLangCol];
                 for (int i = 0; i < arrCol.Length; ++i)
                     arrCol[i] = i < tempSplit.Length ? tempSplit[i] : string.Empty;
+                // 비어 있는 언어 칸은 같은 자리의 영어 칸으로 읽는다
+                for (int i = 1; i < arrCol.Length; ++i)
+                    if (arrCol[i].Length == 0)
+                        arrCol[i] = arrCol[1 + nLangCol + (i - 1) % nLangCol];
                 lstLine.Add(arrCol);
             }
             tempLine = dataReader.ReadLine();

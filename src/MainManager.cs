@@ -73,6 +73,9 @@ public class MainManager : MonoBehaviour
 		Count_Down(ref DataManager.Cool_Time.nRecharge_Sec);
 		Count_Down(ref DataManager.Cool_Time.nAuto_Forge_Sec);
 		Count_Down(ref DataManager.Cool_Time.nAuto_Hunt_Sec);
+		Count_Down(ref DataManager.Cool_Time.nAuto_Drop_Sec);
+		Count_Down(ref DataManager.Cool_Time.nAuto_Combine_Sec);
+		Count_Down(ref DataManager.Cool_Time.nAuto_Abrasive_Sec);
 
 		for (int i = 0; i < DataManager.m_arrBoss_CoolTime.Length; i++)
 			Count_Down(ref DataManager.m_arrBoss_CoolTime[i]);

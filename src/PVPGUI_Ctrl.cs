@@ -204,8 +204,10 @@ public class PVPGUI_Ctrl : MonoBehaviour {
 	//-----------------------------------------------
 	public void Req_Fight_End() {
 
-		// Only boss fights lock the close button here. In PVP the close button is shown and
-		// enabled only through the play buttons.
+		// A knockout ends the fight: the time-limit clock stops here, before the result comes 2 s
+		// later, so the result is given once. Only boss fights lock the close button here. In PVP
+		// the close button is shown and enabled only through the play buttons.
+		CancelInvoke( "Invoke_TimeLimit");
 		if (m_bBoss) {
 			m_objWnd_StageClose.SetActive(false);
 			m_btnClose.isEnabled = false;
@@ -217,9 +219,6 @@ public class PVPGUI_Ctrl : MonoBehaviour {
 	//	PVP 결과
 	//-----------------------------------------------
 	public void Req_Fight_Result( bool bWin) {
-
-		// A knockout ends the fight before the time limit: its clock stops, so the result is given once.
-		CancelInvoke( "Invoke_TimeLimit");
 
 		// 데이터 저장
 		DataManager.Update_PVP_Data( bWin);

@@ -84,7 +84,7 @@ public class Quest_ScrollItem : MonoBehaviour
 
 	private bool Is_Clear()
 	{
-		return DataManager.Quest_List.m_arrQuestValue[m_nQuestIDX] >= Table_Data.m_lstQuest[m_nQuestIDX].ClearValue;
+		return DataManager.Is_Quest_Clear(m_nQuestIDX);
 	}
 
 	// 한 번 받으면 진행값이 0 으로 돌아가 다시 완료해야 또 받을 수 있다

@@ -11,6 +11,7 @@ namespace UnityEngine.SocialPlatforms
 	public interface ISocialPlatform
 	{
 		void ShowLeaderboardUI();
+		void ShowAchievementsUI();
 		void ReportScore(long score, string board, Action<bool> callback);
 		void ReportProgress(string achievementID, double progress, Action<bool> callback);
 	}
@@ -49,6 +50,13 @@ namespace UnityEngine
 				Console.WriteLine("[Social] leaderboards:");
 				foreach (KeyValuePair<string, long> score in Scores)
 					Console.WriteLine("[Social]   " + score.Key + " = " + score.Value);
+			}
+
+			public void ShowAchievementsUI()
+			{
+				Console.WriteLine("[Social] achievements:");
+				foreach (KeyValuePair<string, double> achievement in Achievements)
+					Console.WriteLine("[Social]   " + achievement.Key + " = " + achievement.Value + "%");
 			}
 
 			public void ReportScore(long score, string board, Action<bool> callback)

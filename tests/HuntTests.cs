@@ -1,3 +1,5 @@
+using System.Globalization;
+using System.Linq;
 using Xunit;
 
 /// <summary>Job 9 (hunt) and the rules it rests on.</summary>
@@ -49,6 +51,25 @@ public class HuntTests : GameTest
 			strOut += Run("drag -3 " + y + " 3 " + y, "release");
 		Assert.Contains("ENEMY_", strOut);
 		Assert.Equal(bDouble, strOut.Contains("HUNT_ATTACK_DOUBLE"));
+	}
+
+	// Monsters one touch beside the first monster hits, with the sword's range bought to nLevel.
+	private int Hits_Beside_A_Monster(int nLevel)
+	{
+		Start_At_Forge();
+		DataManager.Sword_Increase_Data.nRange_LV = nLevel;
+		DataManager.Sword_Increase_Data.nExtra_Range_LV = nLevel;
+		Run("click MainGUI_Ctrl Evt_Btn_Hunt", "click MainGUI_Ctrl Evt_Hunt_Stage 0", "wait 0.5");
+		UnityEngine.Vector3 vecEnemy = UnityEngine.Player.Objects.First(o => o.active && o.GetComponent<Enemy_Object>() != null && o.name.EndsWith("(Clone)")).transform.position;
+		string strOut = Run(string.Format(CultureInfo.InvariantCulture, "touch {0} {1}", vecEnemy.x + 1.07f, vecEnemy.y));
+		return strOut.Split('\n').Count(l => l.StartsWith("+ EffectManager/ENEMY_HIT"));
+	}
+
+	[Fact]
+	public void Bought_range_hits_monsters_further_from_the_finger()
+	{
+		int nHits = Hits_Beside_A_Monster(0);
+		Assert.True(Hits_Beside_A_Monster(4) > nHits);
 	}
 
 	[Fact]

@@ -61,6 +61,34 @@ public class PageTests : GameTest
 	}
 
 	[Fact]
+	public void Earring_and_ring_raise_the_gold_gained()
+	{
+		Start_At_Forge();
+		DataManager.Equipment_Data.nEarring_LV = 1;
+		DataManager.Equipment_Data.nRing_LV = 1;
+		DataManager.Set_Equipment_Value();
+		float fPercent = Table_Data.m_lstEquipment_Earring[1].fValue_2 + Table_Data.m_lstEquipment_Ring[1].fValue_2;
+		int nGold = DataManager.Point_Data.nGold_Point;
+		Assert.Equal((int)(1000 * (1 + fPercent / 100)), DataManager.Update_GoldBuffPoint(1000));
+		Assert.Equal(nGold + (int)(1000 * (1 + fPercent / 100)), DataManager.Point_Data.nGold_Point);
+	}
+
+	[Fact]
+	public void Auto_abrasive_gains_one_every_interval_and_its_icon_counts_down()
+	{
+		Start_At_Forge(true);
+		DataManager.Point_Data.nAbrasive_Point = 100;
+		Run("click MainGUI_Ctrl Evt_Btn_SKillIncrease", "click " + SKILL_ROW + "14 Evt_Btn_Purchace", "click MainGUI_Ctrl Evt_Btn_PageClose", "wait 1");
+		Assert.Equal(1, DataManager.Skill_Data.nAuto_Abrasive_LV);
+		int nAbrasive = DataManager.Point_Data.nAbrasive_Point;
+		Run("wait 30");
+		Assert.Equal(nAbrasive, DataManager.Point_Data.nAbrasive_Point);
+		Assert.Equal("00:" + DataManager.Cool_Time.nAuto_Abrasive_Sec.ToString("00"), m_cScene.Get<MainGUI_Ctrl>().m_cBuff_Auto_Abrasive.m_lbTime.text);
+		Run("wait 31");
+		Assert.Equal(nAbrasive + 1, DataManager.Point_Data.nAbrasive_Point);
+	}
+
+	[Fact]
 	public void Forging_fills_a_quest_that_pays_once()
 	{
 		Start_At_Forge();

@@ -31,6 +31,21 @@ public class PvpTests : GameTest
 	}
 
 	[Fact]
+	public void Knockout_in_the_last_seconds_of_the_clock_pays_once()
+	{
+		Start_At_Forge(true, 19);
+		Run("click MainGUI_Ctrl Evt_Btn_PvP", "wait 16");
+		PVPGUI_Ctrl cPVP = m_cScene.Get<PVPGUI_Ctrl>();
+		// The clock shortened to its last second, as with a fight that ran long.
+		typeof(PVPGUI_Ctrl).GetField("m_nTimeLimit", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(cPVP, 1);
+		int nGold = DataManager.Point_Data.nGold_Point;
+		PVPDataManager.m_nEnemyHP = 0;
+		Run("click PVP_Ctrl Evt_Attack PLAYER", "wait 4");
+		Assert.True(cPVP.m_texWin.gameObject.active);
+		Assert.Equal(nGold + PVPDataManager.Get_PVP_Gold_Point(), DataManager.Point_Data.nGold_Point);
+	}
+
+	[Fact]
 	public void Forging_reports_the_sword_leaderboard_and_achievements()
 	{
 		Start_At_Forge(true, 0);

@@ -16,6 +16,10 @@ public class StartSaveTests : GameTest
 		Start("Korean");
 		Assert.Equal("시작하기", m_cScene.Get<TitleGUI_Ctrl>().m_lbBtnStart.text);
 		Assert.True(m_cScene.Get<TitleGUI_Ctrl>().m_objTitleKor.active);
+
+		// A language the files leave empty reads as English.
+		Start("German");
+		Assert.Equal("Start", m_cScene.Get<TitleGUI_Ctrl>().m_lbBtnStart.text);
 	}
 
 	[Fact]
