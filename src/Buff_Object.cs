@@ -85,18 +85,10 @@ public class Buff_Object : MonoBehaviour
 	{
 		switch (m_nItemKind)
 		{
-			case Enum.INCREASE_ITEM.JEWEL_AUTO_DROP:	return Get_Value(Table_Data.m_lstJewelSkill_Drop, DataManager.Skill_Data.nAuto_Drop_Lv);
-			case Enum.INCREASE_ITEM.JEWEL_AUTO_COMBINE:	return Get_Value(Table_Data.m_lstJewelSkill_Combine, DataManager.Skill_Data.nAuto_Combine_LV);
-			case Enum.INCREASE_ITEM.ABRASIVE_AUTO_GET:	return Get_Value(Table_Data.m_lstJewelSkill_Abrasive, DataManager.Skill_Data.nAuto_Abrasive_LV);
+			case Enum.INCREASE_ITEM.JEWEL_AUTO_DROP:	return (int)DataManager.Get_Value(Table_Data.m_lstJewelSkill_Drop, DataManager.Skill_Data.nAuto_Drop_Lv);
+			case Enum.INCREASE_ITEM.JEWEL_AUTO_COMBINE:	return (int)DataManager.Get_Value(Table_Data.m_lstJewelSkill_Combine, DataManager.Skill_Data.nAuto_Combine_LV);
+			case Enum.INCREASE_ITEM.ABRASIVE_AUTO_GET:	return (int)DataManager.Get_Value(Table_Data.m_lstJewelSkill_Abrasive, DataManager.Skill_Data.nAuto_Abrasive_LV);
 			default:									return 0;
 		}
-	}
-
-	static int Get_Value(System.Collections.Generic.List<Table_Data.INCREASE_ITEM> lstItem, int nLevel)
-	{
-		if (lstItem == null || lstItem.Count == 0)
-			return 0;
-
-		return (int)lstItem[System.Math.Clamp(nLevel, 0, lstItem.Count - 1)].fValue;
 	}
 }

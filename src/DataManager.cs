@@ -482,7 +482,8 @@ public static partial class DataManager
 		return System.Math.Clamp(nLevel, 0, nCount - 1);
 	}
 
-	static float Get_Value(System.Collections.Generic.List<Table_Data.INCREASE_ITEM> lstItem, int nLevel)
+	// 레벨의 표 값 (fValue, 표가 비면 0)
+	public static float Get_Value(System.Collections.Generic.List<Table_Data.INCREASE_ITEM> lstItem, int nLevel)
 	{
 		if (lstItem == null || lstItem.Count == 0)
 			return 0f;

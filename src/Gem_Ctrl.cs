@@ -191,13 +191,13 @@ public class Gem_Ctrl : MonoBehaviour
 	// 자동 드롭, 자동 합성, 자동 연마석 (GameManager 가 매 프레임 부른다). 스킬 표의 값이 쿨타임 초, 0 이면 꺼짐
 	public void Update_Auto_Skill()
 	{
-		if (Check_Auto_Skill(Table_Data.m_lstJewelSkill_Drop, DataManager.Skill_Data.nAuto_Drop_Lv, ref DataManager.Cool_Time.nAuto_Drop_Sec))
+		if (Check_Auto_Skill(DataManager.Get_Value(Table_Data.m_lstJewelSkill_Drop, DataManager.Skill_Data.nAuto_Drop_Lv), ref DataManager.Cool_Time.nAuto_Drop_Sec))
 			Evt_Make_Gem_Btn(Enum.GEM_KIND.NONE);
 
-		if (Check_Auto_Skill(Table_Data.m_lstJewelSkill_Combine, DataManager.Skill_Data.nAuto_Combine_LV, ref DataManager.Cool_Time.nAuto_Combine_Sec))
+		if (Check_Auto_Skill(DataManager.Get_Value(Table_Data.m_lstJewelSkill_Combine, DataManager.Skill_Data.nAuto_Combine_LV), ref DataManager.Cool_Time.nAuto_Combine_Sec))
 			Auto_Combine();
 
-		if (Check_Auto_Skill(Table_Data.m_lstJewelSkill_Abrasive, DataManager.Skill_Data.nAuto_Abrasive_LV, ref DataManager.Cool_Time.nAuto_Abrasive_Sec))
+		if (Check_Auto_Skill(DataManager.Get_Value(Table_Data.m_lstJewelSkill_Abrasive, DataManager.Skill_Data.nAuto_Abrasive_LV), ref DataManager.Cool_Time.nAuto_Abrasive_Sec))
 			DataManager.Update_AbrasivePoint(1);
 	}
 
@@ -302,14 +302,11 @@ public class Gem_Ctrl : MonoBehaviour
 		m_cTouch_Gem = null;
 	}
 
-	// 스킬이 꺼져 있으면 남은 초 (DataManager.Cool_Time, MainManager 가 1초마다 줄인다) 를 지운다.
-	// 남은 초가 다 되면 발동 간격으로 다시 걸고 true (자동 강화처럼)
-	static bool Check_Auto_Skill(List<Table_Data.INCREASE_ITEM> lstItem, int nLevel, ref int nSec)
+	// fValue: 스킬 레벨의 발동 간격 (초, 0 이면 꺼짐). 꺼져 있으면 남은 초 (DataManager.Cool_Time, MainManager 가
+	// 1초마다 줄인다) 를 지운다. 남은 초가 다 되면 발동 간격으로 다시 걸고 true (자동 강화처럼)
+	static bool Check_Auto_Skill(float fValue, ref int nSec)
 	{
-		int nInterval = 0;
-
-		if (lstItem != null && lstItem.Count > 0)
-			nInterval = (int)lstItem[System.Math.Clamp(nLevel, 0, lstItem.Count - 1)].fValue;
+		int nInterval = (int)fValue;
 
 		if (nInterval <= 0)
 		{
