@@ -362,7 +362,7 @@ public class Scene
 
 	private static bool IsWindow(GameObject obj) => obj.GetComponent<UIWidget>() == null && obj.GetComponent<UIButton>() == null && obj.GetComponent<UIProgressBar>() == null;
 
-	/// <summary>Every active label (path: text), the active windows and the game state.</summary>
+	/// <summary>Every active label (path: text) and filled slider (path: value), the active windows and the game state.</summary>
 	public string Show()
 	{
 		StringBuilder sb = new StringBuilder();
@@ -371,6 +371,9 @@ public class Scene
 			UILabel label = obj.GetComponent<UILabel>();
 			if (obj.active && label != null && !string.IsNullOrEmpty(label.text))
 				sb.AppendLine(Path(obj) + ": " + label.text);
+			UIProgressBar bar = obj.GetComponent<UIProgressBar>();
+			if (obj.active && bar != null && bar.value > 0f)
+				sb.AppendLine(string.Format(CultureInfo.InvariantCulture, "{0}: {1:0.00}", Path(obj), bar.value));
 		}
 		sb.Append("windows:");
 		foreach (GameObject obj in Player.Objects)

@@ -121,9 +121,8 @@ public class GemGUI_Ctrl : MonoBehaviour {
                 DataManager.Update_GUI();
             }
         }
-        // The slider is seconds left divided by the full recharge time. If both are ints, this is
-        // integer division, so the value is 0 or 1.
-        m_sdGem_Recharge.value = DataManager.Cool_Time.nRecharge_Sec / DataManager.Skill_Increase_Value.nRecharge_Time;
+        // The slider is seconds left divided by the full recharge time, as a fraction.
+        m_sdGem_Recharge.value = (float)DataManager.Cool_Time.nRecharge_Sec / (float)DataManager.Skill_Increase_Value.nRecharge_Time;
     }
 
 

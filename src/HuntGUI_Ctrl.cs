@@ -119,9 +119,10 @@ public class HuntGUI_Ctrl : MonoBehaviour {
     }
 
     public void Req_BackKey() {     //Back버튼 누르면
-        // Back with no window open brings up the quit dialog; with the dialog open it acts as No;
-        // on the result window it acts as OK. The quit dialog is checked first.
-        if(!m_objWnd_StageClose.active && !m_objWnd_StageOver.active){
+        // Back with no window open brings up the quit dialog, as the rest button would, so not while
+        // that button is disabled; with the dialog open it acts as No; on the result window it acts
+        // as OK. The quit dialog is checked first.
+        if(!m_objWnd_StageClose.active && !m_objWnd_StageOver.active && m_BtnMain.isEnabled){
             Evt_Btn_StageClose();
         }
         else if(m_objWnd_StageClose.active){

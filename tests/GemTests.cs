@@ -25,6 +25,8 @@ public class GemTests : GameTest
 		int nDrop = DataManager.Jewel_Data.nJewel_Drop_Cnt;
 		Run("click GemGUI_Ctrl Evt_Btn_Make_Gem", "wait 1");
 		Assert.Equal(nDrop - 1, DataManager.Jewel_Data.nJewel_Drop_Cnt);
+		float fRecharge = m_cScene.Get<GemGUI_Ctrl>().m_sdGem_Recharge.value;
+		Assert.True(fRecharge > 0f && fRecharge < 1f, "recharge slider " + fRecharge);
 		Assert.Single(cGem.m_lstGem);
 
 		cGem.Req_Make_Gem_Test(Enum.GEM_KIND.DAMAGE);

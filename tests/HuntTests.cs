@@ -73,6 +73,17 @@ public class HuntTests : GameTest
 	}
 
 	[Fact]
+	public void Back_key_in_a_first_hunt_keeps_the_quit_dialog_shut_while_the_rest_button_is_disabled()
+	{
+		To_Hunt(0);
+		HuntGUI_Ctrl cHunt = m_cScene.Get<HuntGUI_Ctrl>();
+		Assert.False(cHunt.m_BtnMain.isEnabled);
+		Run("key escape");
+		Assert.False(cHunt.m_objWnd_StageClose.active);
+		Assert.False(DataManager.m_bStopAttack);
+	}
+
+	[Fact]
 	public void Closing_a_hunt_goes_back_to_the_forge()
 	{
 		To_Hunt(0);
