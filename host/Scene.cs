@@ -42,8 +42,6 @@ public class Scene
 	public Scene()
 	{
 		Player.Reset();
-		// The tables are written with '.' decimals, as the device's number format reads them.
-		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		if (int.TryParse(Environment.GetEnvironmentVariable("GAME_SEED"), out int seed))
 			Player.Seed(seed);
 		Camera(Main_Camera);

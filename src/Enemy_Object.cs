@@ -327,7 +327,7 @@ public class Enemy_Object : MonoBehaviour {
 				CancelInvoke("Invoke_Sword_Hit_Effect");
 				// Once the count drops below zero the shake ends and wandering resumes, since
 				// OnTriggerEnter2D cancelled every invoke on the hit.
-				InvokeRepeating("Invoke_Move_Switch", 0f, 0f);
+				InvokeRepeating("Invoke_Move_Switch", 0f, 1.0f);
 			} else {
 				Vector3 vec = new Vector3 ();
 				Color col = Color.white;
@@ -355,7 +355,7 @@ public class Enemy_Object : MonoBehaviour {
 			// reads as a heavier blow.
 			if (m_nShakeCnt < 0) {
 				CancelInvoke("Invoke_Sword_Critical_Effect");
-				InvokeRepeating("Invoke_Move_Switch", 0f, 0f);
+				InvokeRepeating("Invoke_Move_Switch", 0f, 1.0f);
 			} else {
 				Vector3 vec = new Vector3 ();
 				Color col = Color.white;

@@ -93,10 +93,10 @@ public class Equipment_Ctrl : MonoBehaviour {
 		m_Equipment_Scroll_Grid.SetActive( false);
 		Equipment_ScrollItem newScrollItem = Instantiate( m_Equipment_ScrollItem);
 		// The split row is never added to m_lstEquipment_ScrollItem, so Update_ScrollItem and the
-		// duplicate check never see it.
+		// duplicate check never see it. It goes one cell below the rows listed before it.
 		newScrollItem.Initialize_Split( Lang_ID);
 		newScrollItem.transform.parent = m_Equipment_Scroll_Grid.transform;
-		newScrollItem.transform.localPosition = new Vector3( newScrollItem.transform.localPosition.x, newScrollItem.transform.localPosition.x, 0);
+		newScrollItem.transform.localPosition = new Vector3( newScrollItem.transform.localPosition.x, m_Equipment_Scroll_Grid.GetComponent<UIGrid>().cellHeight * -m_lstEquipment_ScrollItem.Count, 0);
 		newScrollItem.transform.localScale = new Vector3(1, 1, 1);
 		newScrollItem.gameObject.SetActive( true);
 		m_Equipment_Scroll_Grid.SetActive( true);

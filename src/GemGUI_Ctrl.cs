@@ -205,7 +205,7 @@ public class GemGUI_Ctrl : MonoBehaviour {
     // 보석 데이터 초기화할 때만 사용.
     public void Req_Make_Gem_Test(Enum.GEM_KIND nGemKind = Enum.GEM_KIND.NONE)
     {
-        m_cGemCtrl.Req_Make_Gem_Test(Enum.GEM_KIND.NONE);
+        m_cGemCtrl.Req_Make_Gem_Test(nGemKind);
     }
 
     public void Req_Activate_slotLockWnd()

@@ -8,6 +8,11 @@ public class HackDefenseManager : MonoBehaviour
         TimeProtection.onSpeedHackDetect += OnSpeedHackDetect;
     }
 
+    void OnDestroy()
+    {
+        TimeProtection.onSpeedHackDetect -= OnSpeedHackDetect;
+    }
+
     private void OnSpeedHackDetect()
     {
         Application.Quit();

@@ -120,7 +120,7 @@ public class Quest_Ctrl : MonoBehaviour {
 			Quest_ScrollItem t_cNewScrollItem = Instantiate( m_Quest_ScrollItem);
 			t_cNewScrollItem.Initialize( i);
 			t_cNewScrollItem.transform.parent = m_Quest_Scroll_Grid.transform;
-			t_cNewScrollItem.transform.localPosition = new Vector3( t_cNewScrollItem.transform.localPosition.x, t_cNewScrollItem.transform.localPosition.x, 0);
+			t_cNewScrollItem.transform.localPosition = new Vector3( t_cNewScrollItem.transform.localPosition.x, t_cNewScrollItem.transform.localPosition.y, 0);
 			t_cNewScrollItem.transform.localScale = new Vector3(1, 1, 1);
 			t_cNewScrollItem.gameObject.SetActive( true);
 			m_lstQuestScrollItem.Add( t_cNewScrollItem);

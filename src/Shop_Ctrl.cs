@@ -123,7 +123,7 @@ public class Shop_Ctrl : MonoBehaviour
 
         cScrollItem.transform.parent = m_Shop_Scroll_Grid.transform;
 
-        cScrollItem.transform.localPosition = new Vector3(cScrollItem.transform.localPosition.x, cScrollItem.transform.localPosition.x, 0.0f);
+        cScrollItem.transform.localPosition = new Vector3(cScrollItem.transform.localPosition.x, cScrollItem.transform.localPosition.y, 0.0f);
 
         cScrollItem.transform.localScale = new Vector3(1f, 1f, 1f);
 

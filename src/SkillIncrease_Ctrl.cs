@@ -106,7 +106,7 @@ public class SkillIncrease_Ctrl : MonoBehaviour
 
         // Y is set from x on purpose, keeping the clone's x on both axes; the grid is expected to
         // reposition children.
-        cScrollItem.transform.localPosition = new Vector3(cScrollItem.transform.localPosition.x, cScrollItem.transform.localPosition.x, 0.0f);
+        cScrollItem.transform.localPosition = new Vector3(cScrollItem.transform.localPosition.x, cScrollItem.transform.localPosition.y, 0.0f);
 
         cScrollItem.transform.localScale = new Vector3(1f, 1f, 1f);
 
@@ -126,7 +126,7 @@ public class SkillIncrease_Ctrl : MonoBehaviour
 
         cScrollItem.transform.parent = m_Skill_Scroll_Grid.transform;
 
-        cScrollItem.transform.localPosition = new Vector3(cScrollItem.transform.localPosition.x, cScrollItem.transform.localPosition.x, 0.0f);
+        cScrollItem.transform.localPosition = new Vector3(cScrollItem.transform.localPosition.x, cScrollItem.transform.localPosition.y, 0.0f);
 
         cScrollItem.transform.localScale = new Vector3(1f, 1f, 1f);
 

@@ -99,7 +99,7 @@ public class SwordIncerase_Ctrl : MonoBehaviour
 
         cScrollItem.transform.parent = m_Increase_Scroll_Grid.transform;
 
-        cScrollItem.transform.localPosition = new Vector3(cScrollItem.transform.localPosition.x, cScrollItem.transform.localPosition.x, 0.0f);
+        cScrollItem.transform.localPosition = new Vector3(cScrollItem.transform.localPosition.x, cScrollItem.transform.localPosition.y, 0.0f);
 
         cScrollItem.transform.localScale = new Vector3(1f, 1f, 1f);
 
@@ -119,7 +119,7 @@ public class SwordIncerase_Ctrl : MonoBehaviour
 
         cScrollItem.transform.parent = m_Increase_Scroll_Grid.transform;
 
-        cScrollItem.transform.localPosition = new Vector3(cScrollItem.transform.localPosition.x, cScrollItem.transform.localPosition.x, 0.0f);
+        cScrollItem.transform.localPosition = new Vector3(cScrollItem.transform.localPosition.x, cScrollItem.transform.localPosition.y, 0.0f);
 
         cScrollItem.transform.localScale = new Vector3(1f, 1f, 1f);
 

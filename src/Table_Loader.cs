@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.IO;
+using System.Globalization;
 
 /// <summary>
 /// Reads every balance table into the shared Table_Data lists and structs. It is plain startup code
@@ -474,7 +475,7 @@ public class Table_Loader : MonoBehaviour
 		if (File.Exists(strPersistentData_Path))
 		{
 			FileInfo fileinfo = new FileInfo(strPersistentData_Path);
-			StreamReader dataReader = fileinfo.OpenText();
+			using StreamReader dataReader = fileinfo.OpenText();
 					
 			string tempLine = dataReader.ReadLine();
 			// Reading stops at end of file or at the first line containing ';', which acts as an
@@ -488,8 +489,7 @@ public class Table_Loader : MonoBehaviour
 				tempLine = dataReader.ReadLine();
 			}
 
-			// The reader is closed only after the loop finishes normally. An exception thrown by a
-			// parser leaves this line unreached.
+			// The using declaration closes the reader also when a parser throws.
 			dataReader.Close();
 		}
 		// (하드접촉이 없는 디바이스) 다운로드 한 파일이 있는 경우, Resource폴더 경로에서 파일 로드
@@ -676,10 +676,10 @@ public class Table_Loader : MonoBehaviour
 		tempSopTable.strImage = tempSplit[3];
 		tempSopTable.nDamage = int.Parse(tempSplit[4]);
 		tempSopTable.nCritical_Dmg = int.Parse(tempSplit[5]);
-		// float.Parse and int.Parse throw on empty or malformed cells. They use the current
-		// culture's number format.
-		tempSopTable.fCritical_Rate = float.Parse(tempSplit[6]);
-		tempSopTable.fStamina = float.Parse(tempSplit[7]);
+		// float.Parse and int.Parse throw on empty or malformed cells. Floats are read with the
+		// invariant culture, as the tables write them with a dot.
+		tempSopTable.fCritical_Rate = float.Parse(tempSplit[6], CultureInfo.InvariantCulture);
+		tempSopTable.fStamina = float.Parse(tempSplit[7], CultureInfo.InvariantCulture);
 		tempSopTable.nEXP = int.Parse(tempSplit[8]);
 
 		Table_Data.m_lstSWORD_LEVEL.Add(tempSopTable);
@@ -749,8 +749,8 @@ public class Table_Loader : MonoBehaviour
 		tempSopTable.nDamage_Max = 0;
 		tempSopTable.nCritical_Dmg_Min = 0;
 		tempSopTable.nCritical_Dmg_Max = 0;
-		tempSopTable.fCritical_Rate_Min = float.Parse(tempSplit[4]);
-		tempSopTable.fCritical_Rate_Max = float.Parse(tempSplit[5]);
+		tempSopTable.fCritical_Rate_Min = float.Parse(tempSplit[4], CultureInfo.InvariantCulture);
+		tempSopTable.fCritical_Rate_Max = float.Parse(tempSplit[5], CultureInfo.InvariantCulture);
 		tempSopTable.nGold = int.Parse(tempSplit[6]);
 
 		Table_Data.m_lstJEWEL_Critical_Rate.Add(tempSopTable);
@@ -847,8 +847,8 @@ public class Table_Loader : MonoBehaviour
 
 		Table_Data.m_stBoss_1.nTotal = int.Parse(tempSplit[1]);
 		Table_Data.m_stBoss_1.strImage = tempSplit[2];
-		Table_Data.m_stBoss_1.fDelay_Min = float.Parse(tempSplit[3]);
-		Table_Data.m_stBoss_1.fDelay_Max = float.Parse(tempSplit[4]);
+		Table_Data.m_stBoss_1.fDelay_Min = float.Parse(tempSplit[3], CultureInfo.InvariantCulture);
+		Table_Data.m_stBoss_1.fDelay_Max = float.Parse(tempSplit[4], CultureInfo.InvariantCulture);
 		Table_Data.m_stBoss_1.nCount_Min = int.Parse(tempSplit[5]);
 		Table_Data.m_stBoss_1.nCount_Max = int.Parse(tempSplit[6]);
 	}
@@ -871,8 +871,8 @@ public class Table_Loader : MonoBehaviour
 		// Same layout as boss 1 with two extra trap-count columns, 7 and 8.
 		Table_Data.m_stBoss_3.nTotal = int.Parse(tempSplit[1]);
 		Table_Data.m_stBoss_3.strImage = tempSplit[2];
-		Table_Data.m_stBoss_3.fDelay_Min = float.Parse(tempSplit[3]);
-		Table_Data.m_stBoss_3.fDelay_Max = float.Parse(tempSplit[4]);
+		Table_Data.m_stBoss_3.fDelay_Min = float.Parse(tempSplit[3], CultureInfo.InvariantCulture);
+		Table_Data.m_stBoss_3.fDelay_Max = float.Parse(tempSplit[4], CultureInfo.InvariantCulture);
 		Table_Data.m_stBoss_3.nCount_Min = int.Parse(tempSplit[5]);
 		Table_Data.m_stBoss_3.nCount_Max = int.Parse(tempSplit[6]);
 		Table_Data.m_stBoss_3.nTrap_Min = int.Parse(tempSplit[7]);
@@ -887,12 +887,12 @@ public class Table_Loader : MonoBehaviour
 		// breaks parsing only for the int column.
 		Table_Data.m_stBoss_4.nBossHP = int.Parse(tempSplit[1]);
 		Table_Data.m_stBoss_4.strImage = tempSplit[2];
-		Table_Data.m_stBoss_4.fWeak_Delay_Min = float.Parse(tempSplit[3]);
-		Table_Data.m_stBoss_4.fWeak_Delay_Max = float.Parse(tempSplit[4]);
-		Table_Data.m_stBoss_4.fWeak_Keep_Min = float.Parse(tempSplit[5]);
-		Table_Data.m_stBoss_4.fWeak_Keep_Max = float.Parse(tempSplit[6]);
+		Table_Data.m_stBoss_4.fWeak_Delay_Min = float.Parse(tempSplit[3], CultureInfo.InvariantCulture);
+		Table_Data.m_stBoss_4.fWeak_Delay_Max = float.Parse(tempSplit[4], CultureInfo.InvariantCulture);
+		Table_Data.m_stBoss_4.fWeak_Keep_Min = float.Parse(tempSplit[5], CultureInfo.InvariantCulture);
+		Table_Data.m_stBoss_4.fWeak_Keep_Max = float.Parse(tempSplit[6], CultureInfo.InvariantCulture);
 		Table_Data.m_stBoss_4.nWeak_Make_Rate = int.Parse(tempSplit[7]);
-		Table_Data.m_stBoss_4.fBonusDamage_Rate = float.Parse(tempSplit[8]);
+		Table_Data.m_stBoss_4.fBonusDamage_Rate = float.Parse(tempSplit[8], CultureInfo.InvariantCulture);
 	}
 
 	private void AddList_Boss_5(string strData)
@@ -902,11 +902,11 @@ public class Table_Loader : MonoBehaviour
 		// Columns 5 and 6 are ints; the others after the image are floats.
 		Table_Data.m_stBoss_5.nBossHP = int.Parse(tempSplit[1]);
 		Table_Data.m_stBoss_5.strImage = tempSplit[2];
-		Table_Data.m_stBoss_5.fFire_Time_Min = float.Parse(tempSplit[3]);
-		Table_Data.m_stBoss_5.fFire_Time_Max = float.Parse(tempSplit[4]);
+		Table_Data.m_stBoss_5.fFire_Time_Min = float.Parse(tempSplit[3], CultureInfo.InvariantCulture);
+		Table_Data.m_stBoss_5.fFire_Time_Max = float.Parse(tempSplit[4], CultureInfo.InvariantCulture);
 		Table_Data.m_stBoss_5.nFire_Count_Min = int.Parse(tempSplit[5]);
 		Table_Data.m_stBoss_5.nFire_Count_Max = int.Parse(tempSplit[6]);
-		Table_Data.m_stBoss_5.fExplo_Delay_Time = float.Parse(tempSplit[7]);
+		Table_Data.m_stBoss_5.fExplo_Delay_Time = float.Parse(tempSplit[7], CultureInfo.InvariantCulture);
 	}
 
 	/// <summary>
@@ -921,7 +921,7 @@ public class Table_Loader : MonoBehaviour
 		tempSwordSkillTable.strName = tempSplit[1];
 		tempSwordSkillTable.strScript = tempSplit[3];
 		tempSwordSkillTable.strImage = tempSplit[4];
-		tempSwordSkillTable.fValue = float.Parse(tempSplit[5]);
+		tempSwordSkillTable.fValue = float.Parse(tempSplit[5], CultureInfo.InvariantCulture);
 		tempSwordSkillTable.nPrice = int.Parse(tempSplit[6]);
 
 		ItemList.Add(tempSwordSkillTable);
@@ -940,7 +940,7 @@ public class Table_Loader : MonoBehaviour
 		tempSwordSkillTable.strName = tempSplit[1];
 		tempSwordSkillTable.strImage = tempSplit[3];
 		tempSwordSkillTable.strScript = tempSplit[4];
-		tempSwordSkillTable.fValue = float.Parse(tempSplit[5]);
+		tempSwordSkillTable.fValue = float.Parse(tempSplit[5], CultureInfo.InvariantCulture);
 		tempSwordSkillTable.nPrice = int.Parse(tempSplit[6]);
 
 		ItemList.Add(tempSwordSkillTable);
@@ -960,7 +960,7 @@ public class Table_Loader : MonoBehaviour
 		tempSwordSkillTable.strName = tempSplit[1];
 		tempSwordSkillTable.strScript = string.Empty;
 		tempSwordSkillTable.strImage = tempSplit[3];
-		tempSwordSkillTable.fValue = float.Parse(tempSplit[4]);
+		tempSwordSkillTable.fValue = float.Parse(tempSplit[4], CultureInfo.InvariantCulture);
 		tempSwordSkillTable.nPrice = int.Parse(tempSplit[5]);
 
 		Table_Data.m_lstSWORD_Increase_Attack.Add(tempSwordSkillTable);
@@ -977,7 +977,7 @@ public class Table_Loader : MonoBehaviour
 		tempSwordSkillTable.strName = tempSplit[1];
 		tempSwordSkillTable.strScript = string.Empty;
 		tempSwordSkillTable.strImage = tempSplit[3];
-		tempSwordSkillTable.fValue = float.Parse(tempSplit[4]);
+		tempSwordSkillTable.fValue = float.Parse(tempSplit[4], CultureInfo.InvariantCulture);
 		tempSwordSkillTable.nPrice = int.Parse(tempSplit[5]);
 
 		Table_Data.m_lstSWORD_Increase_CD.Add(tempSwordSkillTable);
@@ -994,7 +994,7 @@ public class Table_Loader : MonoBehaviour
 		tempSwordSkillTable.strName = tempSplit[1];
 		tempSwordSkillTable.strScript = string.Empty;
 		tempSwordSkillTable.strImage = tempSplit[3];
-		tempSwordSkillTable.fValue = float.Parse(tempSplit[4]);
+		tempSwordSkillTable.fValue = float.Parse(tempSplit[4], CultureInfo.InvariantCulture);
 		tempSwordSkillTable.nPrice = int.Parse(tempSplit[5]);
 
 		Table_Data.m_lstSWORD_Increase_CR.Add(tempSwordSkillTable);
@@ -1011,7 +1011,7 @@ public class Table_Loader : MonoBehaviour
 		tempSwordSkillTable.strName = tempSplit[1];
 		tempSwordSkillTable.strScript = string.Empty;
 		tempSwordSkillTable.strImage = tempSplit[3];
-		tempSwordSkillTable.fValue = float.Parse(tempSplit[4]);
+		tempSwordSkillTable.fValue = float.Parse(tempSplit[4], CultureInfo.InvariantCulture);
 		tempSwordSkillTable.nPrice = int.Parse(tempSplit[5]);
 
 		Table_Data.m_lstSWORD_Increase_Stamina.Add(tempSwordSkillTable);
@@ -1028,7 +1028,7 @@ public class Table_Loader : MonoBehaviour
 		tempSwordSkillTable.strName = tempSplit[1];
 		tempSwordSkillTable.strScript = string.Empty;
 		tempSwordSkillTable.strImage = tempSplit[3];
-		tempSwordSkillTable.fValue = float.Parse(tempSplit[4]);
+		tempSwordSkillTable.fValue = float.Parse(tempSplit[4], CultureInfo.InvariantCulture);
 		tempSwordSkillTable.nPrice = int.Parse(tempSplit[5]);
 
 		Table_Data.m_lstSWORD_Increase_Range.Add(tempSwordSkillTable);
@@ -1047,7 +1047,7 @@ public class Table_Loader : MonoBehaviour
 		tempSwordSkillTable.strName = tempSplit[1];
 		tempSwordSkillTable.strScript = string.Empty;
 		tempSwordSkillTable.strImage = tempSplit[3];
-		tempSwordSkillTable.fValue = float.Parse(tempSplit[4]);
+		tempSwordSkillTable.fValue = float.Parse(tempSplit[4], CultureInfo.InvariantCulture);
 		tempSwordSkillTable.nPrice = int.Parse(tempSplit[5]);
 
 		Table_Data.m_lstSWORD_Extra_Attack.Add(tempSwordSkillTable);
@@ -1064,7 +1064,7 @@ public class Table_Loader : MonoBehaviour
 		tempSwordSkillTable.strName = tempSplit[1];
 		tempSwordSkillTable.strScript = string.Empty;
 		tempSwordSkillTable.strImage = tempSplit[3];
-		tempSwordSkillTable.fValue = float.Parse(tempSplit[4]);
+		tempSwordSkillTable.fValue = float.Parse(tempSplit[4], CultureInfo.InvariantCulture);
 		tempSwordSkillTable.nPrice = int.Parse(tempSplit[5]);
 
 		Table_Data.m_lstSWORD_Extra_CD.Add(tempSwordSkillTable);
@@ -1081,7 +1081,7 @@ public class Table_Loader : MonoBehaviour
 		tempSwordSkillTable.strName = tempSplit[1];
 		tempSwordSkillTable.strScript = string.Empty;
 		tempSwordSkillTable.strImage = tempSplit[3];
-		tempSwordSkillTable.fValue = float.Parse(tempSplit[4]);
+		tempSwordSkillTable.fValue = float.Parse(tempSplit[4], CultureInfo.InvariantCulture);
 		tempSwordSkillTable.nPrice = int.Parse(tempSplit[5]);
 
 		Table_Data.m_lstSWORD_Extra_CR.Add(tempSwordSkillTable);
@@ -1098,7 +1098,7 @@ public class Table_Loader : MonoBehaviour
 		tempSwordSkillTable.strName = tempSplit[1];
 		tempSwordSkillTable.strScript = string.Empty;
 		tempSwordSkillTable.strImage = tempSplit[3];
-		tempSwordSkillTable.fValue = float.Parse(tempSplit[4]);
+		tempSwordSkillTable.fValue = float.Parse(tempSplit[4], CultureInfo.InvariantCulture);
 		tempSwordSkillTable.nPrice = int.Parse(tempSplit[5]);
 
 		Table_Data.m_lstSWORD_Extra_Stamina.Add(tempSwordSkillTable);
@@ -1115,7 +1115,7 @@ public class Table_Loader : MonoBehaviour
 		tempSwordSkillTable.strName = tempSplit[1];
 		tempSwordSkillTable.strScript = string.Empty;
 		tempSwordSkillTable.strImage = tempSplit[3];
-		tempSwordSkillTable.fValue = float.Parse(tempSplit[4]);
+		tempSwordSkillTable.fValue = float.Parse(tempSplit[4], CultureInfo.InvariantCulture);
 		tempSwordSkillTable.nPrice = int.Parse(tempSplit[5]);
 
 		Table_Data.m_lstSWORD_Extra_Range.Add(tempSwordSkillTable);
@@ -1132,8 +1132,8 @@ public class Table_Loader : MonoBehaviour
 
 		Table_Data.EQUIPMENT_ITEM tempTable;
 		tempTable.strName = tempSplit[1];
-		tempTable.fValue_1 = float.Parse(tempSplit[3]);
-		tempTable.fValue_2 = float.Parse(tempSplit[4]);
+		tempTable.fValue_1 = float.Parse(tempSplit[3], CultureInfo.InvariantCulture);
+		tempTable.fValue_2 = float.Parse(tempSplit[4], CultureInfo.InvariantCulture);
 
 		ItemList.Add(tempTable);
 	}

@@ -15,9 +15,12 @@ public class HuntTests : GameTest
 
 	private void Swipe_Until_Over(HuntGUI_Ctrl cHunt)
 	{
-		for (int i = 0; i < 30 && !cHunt.m_objWnd_StageOver.active; i++)
-			foreach (string y in SWIPES)
-				Run("drag -3 " + y + " 3 " + y, "release", "wait 0.3");
+		// Each swipe aims at a monster's height, as a player does.
+		for (int i = 0; i < 150 && !cHunt.m_objWnd_StageOver.active; i++)
+		{
+			UnityEngine.GameObject objEnemy = UnityEngine.Player.Objects.FirstOrDefault(o => o.active && o.GetComponent<Enemy_Object>() != null && o.name.EndsWith("(Clone)"));
+			Run(string.Format(CultureInfo.InvariantCulture, "drag -3 {0} 3 {0}", objEnemy == null ? 0f : objEnemy.transform.position.y), "release", "wait 0.3");
+		}
 	}
 
 	[Fact]

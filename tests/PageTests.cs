@@ -58,6 +58,10 @@ public class PageTests : GameTest
 		Assert.Equal(50, DataManager.Point_Data.nAbrasive_Point);
 		DataManager.EQUIPMENT_DATA stEquip = DataManager.Equipment_Data;
 		Assert.Equal(1, stEquip.nHelmet_LV + stEquip.nArmor_LV + stEquip.nGloves_LV + stEquip.nBoots_LV + stEquip.nNecklace_LV + stEquip.nEarring_LV + stEquip.nRing_LV);
+		// Purchase row, split header and the piece bought stand one cell apart.
+		float fCell = m_cScene.Get<Equipment_Ctrl>().m_Equipment_Scroll_Grid.GetComponent<UIGrid>().cellHeight;
+		for (int i = 0; i < 3; i++)
+			Assert.Equal(-i * fCell, m_cScene.Find(EQUIP_ROW.Replace("#0", "#" + i)).transform.localPosition.y);
 	}
 
 	[Fact]

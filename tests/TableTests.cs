@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using Xunit;
 
@@ -28,11 +29,16 @@ public class TableTests : GameTest
 		File.WriteAllText(Path.Combine(m_strDataPath, "1.TB_Sword.csv"), "1,Test Blade,-,Image/Game/SWORD/1,7,3,2.5,20,4\n2,Test Blade 2,-,Image/Game/SWORD/2,9,4,3,21,8\n;\n");
 		File.WriteAllText(Path.Combine(m_strDataPath, "7-3.TB_JewelSkill_Capacity.csv"), "0,Capacity 0,-,JEWEL_CAPACITY_MAX,Most jewels,16,0\n;\n");
 
-		LoadTables();
+		// On a device whose decimal separator is a comma.
+		CultureInfo cCulture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try { LoadTables(); }
+		finally { CultureInfo.CurrentCulture = cCulture; }
 
 		Assert.Equal(2, Table_Data.m_lstSWORD_LEVEL.Count);
 		Assert.Equal("Test Blade", Table_Data.m_lstSWORD_LEVEL[0].strName);
 		Assert.Equal(7, Table_Data.m_lstSWORD_LEVEL[0].nDamage);
+		Assert.Equal(2.5f, Table_Data.m_lstSWORD_LEVEL[0].fCritical_Rate);
 		Assert.Single(Table_Data.m_lstJewelSkill_Capacity);
 		Assert.True(Table_Data.m_lstJEWEL_Damage.Count > 1);
 	}
