@@ -13,12 +13,15 @@ public class HuntTests : GameTest
 		Run("click MainGUI_Ctrl Evt_Btn_Hunt", "click MainGUI_Ctrl Evt_Hunt_Stage " + nStage);
 	}
 
+	// A monster of the stage still standing (not the scene's template), or null.
+	private static UnityEngine.GameObject Live_Enemy() => UnityEngine.Player.Objects.FirstOrDefault(o => o.active && o.GetComponent<Enemy_Object>() != null && o.name.EndsWith("(Clone)"));
+
 	private void Swipe_Until_Over(HuntGUI_Ctrl cHunt)
 	{
 		// Each swipe aims at a monster's height, as a player does.
 		for (int i = 0; i < 150 && !cHunt.m_objWnd_StageOver.active; i++)
 		{
-			UnityEngine.GameObject objEnemy = UnityEngine.Player.Objects.FirstOrDefault(o => o.active && o.GetComponent<Enemy_Object>() != null && o.name.EndsWith("(Clone)"));
+			UnityEngine.GameObject objEnemy = Live_Enemy();
 			Run(string.Format(CultureInfo.InvariantCulture, "drag -3 {0} 3 {0}", objEnemy == null ? 0f : objEnemy.transform.position.y), "release", "wait 0.3");
 		}
 	}
@@ -63,7 +66,7 @@ public class HuntTests : GameTest
 		DataManager.Sword_Increase_Data.nRange_LV = nLevel;
 		DataManager.Sword_Increase_Data.nExtra_Range_LV = nLevel;
 		Run("click MainGUI_Ctrl Evt_Btn_Hunt", "click MainGUI_Ctrl Evt_Hunt_Stage 0", "wait 0.5");
-		UnityEngine.Vector3 vecEnemy = UnityEngine.Player.Objects.First(o => o.active && o.GetComponent<Enemy_Object>() != null && o.name.EndsWith("(Clone)")).transform.position;
+		UnityEngine.Vector3 vecEnemy = Live_Enemy().transform.position;
 		string strOut = Run(string.Format(CultureInfo.InvariantCulture, "touch {0} {1}", vecEnemy.x + 1.07f, vecEnemy.y));
 		return strOut.Split('\n').Count(l => l.StartsWith("+ EffectManager/ENEMY_HIT"));
 	}
