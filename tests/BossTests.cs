@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>Jobs 10 (bosses 1, 3, 4, 5) and 11 (the boss 2 duel).</summary>
+/// <summary>Bosses 1, 3, 4 and 5, and the boss 2 duel.</summary>
 public class BossTests : GameTest
 {
 	private static readonly string[] FIELD = { "0.6", "-0.4", "-1.4", "-2.4", "-3.4" };

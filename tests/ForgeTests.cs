@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-/// <summary>Jobs 1 (title), 2 (story), 4 (forge), 5 (fever and jewel time), 6 (auto forge), 8 (sword view), 21 (back key).</summary>
+/// <summary>The title, the story, the forge, fever and jewel time, the auto forge, the sword view and the back key.</summary>
 public class ForgeTests : GameTest
 {
 	private void To_Forge() => Run("click TitleGUI_Ctrl Evt_Btn_GameStart", "click StoryGUI_Ctrl Evt_Btn_Skip", "click StoryGUI_Ctrl Evt_Btn_Next");

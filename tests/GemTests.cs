@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 7 (jewels) and 8 (the sword view's dust), and the rules they rest on.</summary>
+/// <summary>The jewels and the equipped values the sword view's dust reads, and the rules they rest on.</summary>
 public class GemTests : GameTest
 {
 	private Gem_Ctrl To_Gem_Screen()

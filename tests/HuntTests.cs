@@ -2,7 +2,7 @@ using System.Globalization;
 using System.Linq;
 using Xunit;
 
-/// <summary>Job 9 (hunt) and the rules it rests on.</summary>
+/// <summary>The hunt and the rules it rests on.</summary>
 public class HuntTests : GameTest
 {
 	private static readonly string[] SWIPES = { "0.6", "-0.4", "-1.4", "-2.4", "-3.4" };

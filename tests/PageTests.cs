@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>Jobs 13 (quests), 14 (library), 15 (sword increase), 16 (skill increase), 17 (equipment) and 15's double exp buff (job 20).</summary>
+/// <summary>The quest, library, sword increase, skill increase and equipment pages, and the sword increase's double exp buff with its icon.</summary>
 public class PageTests : GameTest
 {
 	private const string SWORD_ROW = "SwordIncerase_Ctrl/m_Increase_Scroll_Grid/IncreaseSword_ScrollItem(Clone)#";

@@ -1,7 +1,7 @@
 using GooglePlayGames;
 using Xunit;
 
-/// <summary>Jobs 12 (PVP) and 23 (leaderboard and achievements).</summary>
+/// <summary>PVP, and the leaderboard and achievements.</summary>
 public class PvpTests : GameTest
 {
 	[Fact]

@@ -2,7 +2,7 @@ using IgaworksUnityAOS;
 using UnityEngine.Purchasing;
 using Xunit;
 
-/// <summary>Jobs 18 (shop), 19 (setup and cloud), 24 (analytics) and 25 (speed-hack defence).</summary>
+/// <summary>The shop, setup and the cloud save, analytics and the speed-hack defence.</summary>
 public class ShopSetupTests : GameTest
 {
 	private const string AD_SKIP_ROW = "Shop_Ctrl/m_Shop_Scroll_Grid/Shop_ScrollItem(Clone)#1";

@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>Jobs 1 (start), 22 (save and load) and 27 (cool times).</summary>
+/// <summary>The start, save and load, and the cool times.</summary>
 public class StartSaveTests : GameTest
 {
 	[Fact]

@@ -2,7 +2,7 @@ using System.Globalization;
 using System.IO;
 using Xunit;
 
-/// <summary>Job 26 and the tables every job reads: Table_Loader from Resources, or a downloaded copy.</summary>
+/// <summary>The tables the whole game reads: Table_Loader from Resources, or a downloaded copy.</summary>
 public class TableTests : GameTest
 {
 	private static void LoadTables() => new Scene().Get<Table_Loader>().Initialize();

@@ -2,7 +2,7 @@ using System.Globalization;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 3 (tutorial) and job 20 (buff icons).</summary>
+/// <summary>The tutorial and the buff icons.</summary>
 public class TutorialTests : GameTest
 {
 	private const string SKILL_ROW = "SkillIncrease_Ctrl/m_Skill_Scroll_Grid/IncreaseSkill_ScrollItem(Clone)#";
