@@ -114,7 +114,7 @@ public class Gem_Object : MonoBehaviour {
 
         // The drop animation starts here. It sets m_bRandomMove, which blocks touch until the
         // jewel lands.
-        InvokeRepeating( "InvoKe_Move_DestPos", 0.0f, 0.0165f );
+        InvokeRepeating( "Invoke_Move_DestPos", 0.0f, 0.0165f );
         gameObject.SetActive( true );
 
         m_cSound_Manager.Req_Play_Sound( Enum.SOUND.JEWEL_DROP );
@@ -344,7 +344,7 @@ public class Gem_Object : MonoBehaviour {
 
             m_obj_EquipedHole = null;
             Set_RandomPoint();
-            InvokeRepeating( "InvoKe_Move_DestPos", 0.0f, 0.0165f );
+            InvokeRepeating( "Invoke_Move_DestPos", 0.0f, 0.0165f );
             m_cSound_Manager.Req_Play_Sound( Enum.SOUND.JEWEL_DROP );
         }          
     }
@@ -489,8 +489,8 @@ public class Gem_Object : MonoBehaviour {
         Set_SortOrder( 1000 );
 
         m_fScale    = 0.2f;
-        CancelInvoke( "InvoKe_Scale" );
-        InvokeRepeating( "InvoKe_Scale", 0.0f, 0.0165f );
+        CancelInvoke( "Invoke_Scale" );
+        InvokeRepeating( "Invoke_Scale", 0.0f, 0.0165f );
 
         // The roll is in [0, 100.1), so a rate of 100 still fails on the rare roll above 100. A
         // rate of 0 never gives the bonus jump.
@@ -680,7 +680,7 @@ public class Gem_Object : MonoBehaviour {
 
     #region Invoke Function
 
-    private void InvoKe_Move_DestPos()
+    private void Invoke_Move_DestPos()
     {
         m_bRandomMove               = true;
         // t grows 0.01 per tick, and the lerp starts from the current position, so the movement
@@ -695,11 +695,11 @@ public class Gem_Object : MonoBehaviour {
 
             m_fTime                 = 0.0f;
             m_bRandomMove           = false;
-            CancelInvoke( "InvoKe_Move_DestPos" );
+            CancelInvoke( "Invoke_Move_DestPos" );
         }
     }
 
-    private void InvoKe_Scale()
+    private void Invoke_Scale()
     {
         // The scale goes from 0.2 to 0.4 in steps of 0.02, which takes 10 ticks. It then resets to
         // the base 0.2 for the next merge.
@@ -710,7 +710,7 @@ public class Gem_Object : MonoBehaviour {
         {
             Set_SortOrder( 101 );
             m_fScale            = 0.2f;
-            CancelInvoke( "InvoKe_Scale" );
+            CancelInvoke( "Invoke_Scale" );
         }
     }
 
