@@ -207,15 +207,15 @@ public class GemHole_Object : MonoBehaviour {
 			
 		case Enum.GEM_KIND.CRITICAL_RATE:
 		{
-		    float nAbilityMin = Table_Data.m_lstJEWEL_Critical_Rate[m_nEquiped_Gem_IDX].fCritical_Rate_Min;
-		    float nAbilityMax = Table_Data.m_lstJEWEL_Critical_Rate[m_nEquiped_Gem_IDX].fCritical_Rate_Max;
+		    float fAbilityMin = Table_Data.m_lstJEWEL_Critical_Rate[m_nEquiped_Gem_IDX].fCritical_Rate_Min;
+		    float fAbilityMax = Table_Data.m_lstJEWEL_Critical_Rate[m_nEquiped_Gem_IDX].fCritical_Rate_Max;
 		    // The float overload includes both bounds, so no adjustment is needed here.
-		    m_stGem_Bonus.fCritical_per = Random.RandomRange( nAbilityMin, nAbilityMax );
+		    m_stGem_Bonus.fCritical_per = Random.RandomRange( fAbilityMin, fAbilityMax );
 	
 		    m_cGemGUI_Ctrl.Req_Activate_BonusWnd( 
 			    Enum.GEM_KIND.CRITICAL_RATE, 
-			    nAbilityMin, 
-			    nAbilityMax,
+			    fAbilityMin, 
+			    fAbilityMax,
 			    m_stGem_Bonus.fCritical_per );	    		
 		}
 		break;

@@ -277,19 +277,19 @@ public class Gem_Object : MonoBehaviour {
                 {
                     if ( colliders[i].gameObject.tag == "GEM_HOLE")
                     {
-                        GemHole_Object obj;
+                        GemHole_Object cHole;
 
-                        obj                 = colliders[i].gameObject.GetComponent<GemHole_Object>();
+                        cHole               = colliders[i].gameObject.GetComponent<GemHole_Object>();
                         // The equip flag takes the hole's answer. A refused equip leaves the jewel
                         // free.
-                        m_bEquiped          = obj.Req_Equip_Gem( m_nGemKind, m_nData_IDX );
+                        m_bEquiped          = cHole.Req_Equip_Gem( m_nGemKind, m_nData_IDX );
 
                         if ( m_bEquiped )
                         {
-                            m_nEquipedIDX       = obj.nIDX;
-                            m_fGemBonus         = obj.Req_Get_Equiped_Bonus();
+                            m_nEquipedIDX       = cHole.nIDX;
+                            m_fGemBonus         = cHole.Req_Get_Equiped_Bonus();
 
-                            Set_EquipAndRelease_Color( obj.transform.position );
+                            Set_EquipAndRelease_Color( cHole.transform.position );
                             m_cGemCtrl.Evt_Update_Gem_Bonus( false );
 
                             m_cEffectManager.Req_Create_Effect_POS( EffectManager.EFFECT.JEWEL_EQUIP, transform.position );
@@ -298,18 +298,18 @@ public class Gem_Object : MonoBehaviour {
                     }
                     else if ( colliders[i].gameObject.tag == "GEM" )
                     {
-                        Gem_Object obj;
+                        Gem_Object cGem;
 
-                        obj = colliders[i].gameObject.GetComponent<Gem_Object>();
+                        cGem = colliders[i].gameObject.GetComponent<Gem_Object>();
 
-                        if ( obj == this )
+                        if ( cGem == this )
                         {
                             continue;
                         }
 
                         // The caller keeps only the first successful merge and returns at once, so
                         // later colliders are never checked.
-                        if ( obj.Req_Consume_Gem( m_nGemKind, m_nData_IDX ) == true )
+                        if ( cGem.Req_Consume_Gem( m_nGemKind, m_nData_IDX ) == true )
                         {
                             Combine_Gem();
                             Update_Info_GUI();
@@ -587,13 +587,13 @@ public class Gem_Object : MonoBehaviour {
     {
         if ( m_bEquiped )
         {
-            GemHole_Object obj = m_cGemCtrl.Req_Get_HoleObject( m_nEquipedIDX );
+            GemHole_Object cHole = m_cGemCtrl.Req_Get_HoleObject( m_nEquipedIDX );
             // The hole is re-filled directly, and the saved bonus overrides whatever the hole
             // would compute.
-            obj.Req_Equip_Gem( m_nGemKind, m_nData_IDX );
-            obj.Req_Set_Equiped_Bonus( m_fGemBonus );
+            cHole.Req_Equip_Gem( m_nGemKind, m_nData_IDX );
+            cHole.Req_Set_Equiped_Bonus( m_fGemBonus );
 
-            Set_EquipAndRelease_Color( obj.transform.position );
+            Set_EquipAndRelease_Color( cHole.transform.position );
             m_cGemCtrl.Evt_Update_Gem_Bonus( false );
         }
     }

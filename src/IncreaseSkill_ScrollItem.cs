@@ -45,7 +45,7 @@ public class IncreaseSkill_ScrollItem : MonoBehaviour
     /// Resets every row-local flag first because rows may be reused; m_nPrice starts at 0 and is
     /// only set by the per-kind GUI update, so Update_GUI must run before any purchase.
     /// </summary>
-    public void Initialize(Enum.INCREASE_ITEM nItemKind, Enum.POINT nPrice, DeleUpdateGUI Evt_UpdateScroll)
+    public void Initialize(Enum.INCREASE_ITEM nItemKind, Enum.POINT nPriceKind, DeleUpdateGUI Evt_UpdateScroll)
     {
         m_objTutorial_Arrow.SetActive(false);
         m_objIncrease_GUI.SetActive(true);
@@ -54,7 +54,7 @@ public class IncreaseSkill_ScrollItem : MonoBehaviour
 
         Del_Evt_UpdateScrollItem_All = Evt_UpdateScroll;
         m_nItemKind  = nItemKind;
-        m_nPriceKind = nPrice;
+        m_nPriceKind = nPriceKind;
         m_nPrice     = 0;
 
         Init_Language();
@@ -505,62 +505,62 @@ public class IncreaseSkill_ScrollItem : MonoBehaviour
     /// </summary>
     private string Get_Name(int nIDX)
     {
-        string Script = string.Empty;
+        string Name = string.Empty;
 
         switch (m_nItemKind)
         {
             case Enum.INCREASE_ITEM.SWORD_AUTO_FORGE:
 
-                Script = Language_Data.Req_Get_Language_Name(nIDX, ref Language_Data.m_lstLanguageSwordAtuoUpgrade);
+                Name = Language_Data.Req_Get_Language_Name(nIDX, ref Language_Data.m_lstLanguageSwordAtuoUpgrade);
                 break;
 
             case Enum.INCREASE_ITEM.SWORD_AUTO_HUNT:
 
-                Script = Language_Data.Req_Get_Language_Name(nIDX, ref Language_Data.m_lstLanguageSwordAtuoHunt);
+                Name = Language_Data.Req_Get_Language_Name(nIDX, ref Language_Data.m_lstLanguageSwordAtuoHunt);
                 break;
 
             case Enum.INCREASE_ITEM.JEWEL_AUTO_DROP:
 
-                Script = Language_Data.Req_Get_Language_Name(nIDX, ref Language_Data.m_lstLanguageJewelDrop);
+                Name = Language_Data.Req_Get_Language_Name(nIDX, ref Language_Data.m_lstLanguageJewelDrop);
                 break;
 
             case Enum.INCREASE_ITEM.JEWEL_AUTO_COMBINE:
 
-                Script = Language_Data.Req_Get_Language_Name(nIDX, ref Language_Data.m_lstLanguageJewelCombine);
+                Name = Language_Data.Req_Get_Language_Name(nIDX, ref Language_Data.m_lstLanguageJewelCombine);
                 break;
 
             case Enum.INCREASE_ITEM.ABRASIVE_AUTO_GET:
 
-                Script = Language_Data.Req_Get_Language_Name(nIDX, ref Language_Data.m_lstLanguageJewelAbrasive);
+                Name = Language_Data.Req_Get_Language_Name(nIDX, ref Language_Data.m_lstLanguageJewelAbrasive);
                 break;
 
             case Enum.INCREASE_ITEM.SWORD_FORGE_RATE:
 
-                Script = Language_Data.Req_Get_Language_Name(nIDX, ref Language_Data.m_lstLanguageSwordUpgradeRate);
+                Name = Language_Data.Req_Get_Language_Name(nIDX, ref Language_Data.m_lstLanguageSwordUpgradeRate);
                 break;
 
             case Enum.INCREASE_ITEM.JEWEL_DROP_NUMBER_MAX:
 
-                Script = Language_Data.Req_Get_Language_Name(nIDX, ref Language_Data.m_lstLanguageJewelNumber);
+                Name = Language_Data.Req_Get_Language_Name(nIDX, ref Language_Data.m_lstLanguageJewelNumber);
                 break;
 
             case Enum.INCREASE_ITEM.JEWEL_RECHARGE_TIME:
 
-                Script = Language_Data.Req_Get_Language_Name(nIDX, ref Language_Data.m_lstLanguageJewelRecharge);
+                Name = Language_Data.Req_Get_Language_Name(nIDX, ref Language_Data.m_lstLanguageJewelRecharge);
                 break;
 
             case Enum.INCREASE_ITEM.JEWEL_CAPACITY_MAX:
 
-                Script = Language_Data.Req_Get_Language_Name(nIDX, ref Language_Data.m_lstLanguageJewelCapacity);
+                Name = Language_Data.Req_Get_Language_Name(nIDX, ref Language_Data.m_lstLanguageJewelCapacity);
                 break;
             
             case Enum.INCREASE_ITEM.JEWEL_GROWTH_RATE:
 
-                Script = Language_Data.Req_Get_Language_Name(nIDX, ref Language_Data.m_lstLanguageJewelGrowth);
+                Name = Language_Data.Req_Get_Language_Name(nIDX, ref Language_Data.m_lstLanguageJewelGrowth);
                 break;
         }
 
-        return Script;
+        return Name;
     }
 
     /// <summary>

@@ -66,7 +66,7 @@ public class MainGUI_Ctrl : MonoBehaviour
     // Local Values.
     private string m_strPVPCoolTime;
     private string m_strPVPLevel;
-    private int     Cnt;
+    private int     m_nShopTextureCnt;
     // ============================================================
     // Require Initialize.
     // ============================================================
@@ -254,11 +254,11 @@ public class MainGUI_Ctrl : MonoBehaviour
     {
         if (gameObject.activeSelf == true)
         {
-            // Cnt counts calls while this object is active and is never reset here; after 1000
-            // calls the button switches to the open texture for good.
-            if(Cnt < 1000)
+            // m_nShopTextureCnt counts calls while this object is active and is never reset here;
+            // after 1000 calls the button switches to the open texture for good.
+            if(m_nShopTextureCnt < 1000)
             {
-                ++Cnt;
+                ++m_nShopTextureCnt;
                 // Assigning only on change avoids making the widget redraw on every call.
                 if (m_texShopBtn.mainTexture != m_texShopClose)
                     m_texShopBtn.mainTexture = m_texShopClose;

@@ -549,15 +549,15 @@ public class PVPGUI_Ctrl : MonoBehaviour {
 		// drawn.
 		int t_nLevel = Random.RandomRange (t_nSwordMinLV, t_nSwordMaxLV + 1);
 		// Enemy stats scale with the player's damage per level. Example: damage 1000 at level 50
-		// gives ratio 20, so an enemy of level 40 gets damage 800, defence 80, HP 160 and 40 for
-		// the last stat.
+		// gives ratio 20, so an enemy of level 40 gets HP 800, damage 80, heavy damage 160 and
+		// defence damage 40.
 		float t_fRatio = (float)(DataManager.Get_Attack_Damage (false)) / (float)DataManager.Sword_Value.nLevel;
-		int t_nDamage = (int)(t_nLevel * t_fRatio);
-		int t_nDefence = (int)(t_nDamage * 0.1f);
-		int t_nMaxHp = (int)(t_nDamage * 0.2f);
-		int t_nCirDamage = (int)(t_nDamage * 0.05f);
+		int t_nMaxHp = (int)(t_nLevel * t_fRatio);
+		int t_nDamage = (int)(t_nMaxHp * PVPDataManager.ATTACK_DAMAGE_RATE);
+		int t_nHeavyDamage = (int)(t_nMaxHp * PVPDataManager.HEAVY_DAMAGE_RATE);
+		int t_nDefenceDamage = (int)(t_nMaxHp * PVPDataManager.DEFENCE_DAMAGE_RATE);
 		
-		PVPDataManager.Set_PVP_EnemyInfo (false, t_nLevel, t_nDamage, t_nDefence, t_nMaxHp, t_nCirDamage);
+		PVPDataManager.Set_PVP_EnemyInfo (false, t_nLevel, t_nMaxHp, t_nDamage, t_nHeavyDamage, t_nDefenceDamage);
 		m_cPVP_Ctrl.Req_Load_EnemySwordImage(t_nLevel);
 	}
 	

@@ -116,11 +116,11 @@ public class PVP_FindPlayerGUI_Ctrl : MonoBehaviour
     {
         // Each line pairs a localized caption with its value, and the lines are joined with
         // newlines to make one label.
-        string strText1 = Language_Data.Req_Get_Language_GUI("ID_PVP_PLAYER_NAME") + ": " + GooglePlayManager.instance.GetUserName();
-        string strText2 = Language_Data.Req_Get_Language_GUI("ID_PVP_SWORD_LEVEL") + ": " + DataManager.Sword_Value.nLevel;
-        string strText3 = Language_Data.Req_Get_Language_GUI("ID_VIEW_ATTACK") + ": " + PVPDataManager.m_nPlayerDamage;
-        string strText4 = Language_Data.Req_Get_Language_GUI("ID_PVP_HP") + ": " + PVPDataManager.m_nPlayerHP;
-        lb_Player_Inform.text = strText1 + "\n" + strText2 + "\n" + strText3 + "\n" + strText4;
+        string strName = Language_Data.Req_Get_Language_GUI("ID_PVP_PLAYER_NAME") + ": " + GooglePlayManager.instance.GetUserName();
+        string strLevel = Language_Data.Req_Get_Language_GUI("ID_PVP_SWORD_LEVEL") + ": " + DataManager.Sword_Value.nLevel;
+        string strAttack = Language_Data.Req_Get_Language_GUI("ID_VIEW_ATTACK") + ": " + PVPDataManager.m_nPlayerDamage;
+        string strHP = Language_Data.Req_Get_Language_GUI("ID_PVP_HP") + ": " + PVPDataManager.m_nPlayerHP;
+        lb_Player_Inform.text = strName + "\n" + strLevel + "\n" + strAttack + "\n" + strHP;
     }
 
 }

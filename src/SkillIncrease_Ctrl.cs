@@ -20,7 +20,7 @@ public class SkillIncrease_Ctrl : MonoBehaviour
     {
         m_lstSkill_ScrollItem = new List<IncreaseSkill_ScrollItem>();
 
-        Init_SwordIncrease_Scroll();
+        Init_SkillIncrease_Scroll();
 
         // The template is hidden only after cloning, so the clones are created active.
         m_Skill_ScrollItem.gameObject.SetActive(false);
@@ -62,7 +62,7 @@ public class SkillIncrease_Ctrl : MonoBehaviour
         Update_ScrollItem();
     }
 
-    private void Init_SwordIncrease_Scroll()
+    private void Init_SkillIncrease_Scroll()
     {
         m_Skill_Scroll_Grid.SetActive(true);
 
