@@ -245,11 +245,11 @@ public static partial class DataManager
 	public const int	QUEST_COUNT			= 9;		// Enum.QUEST_VALUE 개수
 
 	// 피버
-	public const float	FEVER_MAX			= 700f;		// GUI_Update_Ctrl: fSword_Fever / 700
+	public const float	FEVER_MAX			= 700f;		// 피버 게이지 최대값
 	public const float	FEVER_HIT_POINT		= 10f;		// 두드릴 때마다 오르는 피버 게이지
-	public const float	FEVER_TIME			= 15f;		// GUI_Update_Ctrl: m_fFeverTime / 15
+	public const float	FEVER_TIME			= 15f;		// 피버 지속 시간(초)
 
-	// 무료 골드 광고 (IncreaseSkill_ScrollItem GET_ABRASIVE 줄: 10000 + 1000 * nAbrasive_AD_Bonus)
+	// 무료 골드 광고: AD_REWARD_GOLD + AD_REWARD_STEP * nAbrasive_AD_Bonus
 	public const int	AD_REWARD_GOLD		= 10000;
 	public const int	AD_REWARD_STEP		= 1000;
 	public const int	AD_COOL_SEC			= 600;

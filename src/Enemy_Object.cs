@@ -282,9 +282,9 @@ public class Enemy_Object : MonoBehaviour {
 	private void Set_Layer_Order() {
 		float fAllYPos		= 4.6f;		// 게임내에서 사용하는 Y축 최대값
 		float fLevelYPos	= fAllYPos / 1000f;	// 게임내에서 사용하는 Y축 최대값/1000
-		// 0.6 matches BOUND_UP; lower enemies get a larger value and are drawn on top. E.g. y =
-		// -1.7 gives 2.3 / 0.0046 = 500, so the order is 501.
-		float fLocalYPos	= (0.6f - transform.localPosition.y);	// 최대값을 0 으로 변환시킨 로컬값
+		// Measured down from BOUND_UP; lower enemies get a larger value and are drawn on top. E.g.
+		// y = -1.7 gives 2.3 / 0.0046 = 500, so the order is 501.
+		float fLocalYPos	= (BOUND_UP - transform.localPosition.y);	// 최대값을 0 으로 변환시킨 로컬값
 		
 		int nOrder = 1;
 		if(fLocalYPos > 0.0f) {

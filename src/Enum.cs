@@ -235,7 +235,7 @@ namespace Enum
 	}
 
 	// 퀘스트 진행값 인덱스 = 퀘스트 테이블(3.TB_Mission) 줄 번호.
-	// Gem_Object 가 3, 4, 5 를 보석 결합 퀘스트로 직접 쓴다.
+	// COMBINE, COMBINE_2, COMBINE_3 은 보석 결합 퀘스트다.
 	public enum QUEST_VALUE
 	{
 		FORGE		= 0,

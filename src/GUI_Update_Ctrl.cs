@@ -65,7 +65,7 @@ public class GUI_Update_Ctrl : MonoBehaviour {
             if (DataManager.m_bFeverTime) {
                 // While fever runs the bar shows time left, assuming a 15-second fever; for
                 // example 7.5 seconds remaining fills the bar to 0.5.
-                m_sdSword_Fever.value = DataManager.m_fFeverTime / 15f;
+                m_sdSword_Fever.value = DataManager.m_fFeverTime / DataManager.FEVER_TIME;
                 // Toggles the highlight at most once every 0.1 seconds, so the label and
                 // background blink at about 5 Hz whatever the frame rate.
                 if (Time.time - m_fFlashTime > 0.1f) {
@@ -91,7 +91,7 @@ public class GUI_Update_Ctrl : MonoBehaviour {
                 m_fFlashTime = 0f;      //Fever Exp깜빡임 초기화
                 // Outside fever the bar shows accumulated fever points against 700; for example
                 // 350 points fills it to 0.5.
-                m_sdSword_Fever.value = DataManager.Sword_Data.fSword_Fever / 700f;
+                m_sdSword_Fever.value = DataManager.Sword_Data.fSword_Fever / DataManager.FEVER_MAX;
                 // Colours and visibility are only written when they differ, so an idle upgrade
                 // screen does not touch the widgets every frame.
                 if (m_texFeverBack.color != Color.white) {

@@ -559,9 +559,9 @@ public class Gem_Object : MonoBehaviour {
 
         // Every merge counts toward these three quests, the leaderboard and analytics. The level
         // reported is the one after the jump.
-        DataManager.Quest_List.m_arrQuestValue[3]++;
-        DataManager.Quest_List.m_arrQuestValue[4]++;
-        DataManager.Quest_List.m_arrQuestValue[5]++;
+        DataManager.Quest_List.m_arrQuestValue[(int)Enum.QUEST_VALUE.COMBINE]++;
+        DataManager.Quest_List.m_arrQuestValue[(int)Enum.QUEST_VALUE.COMBINE_2]++;
+        DataManager.Quest_List.m_arrQuestValue[(int)Enum.QUEST_VALUE.COMBINE_3]++;
         GooglePlayManager.instance.Req_Update_Achievement();
 
         DataManager.ReaderBoard.Readerboard_Gem++;

@@ -280,8 +280,8 @@ public class IncreaseSkill_ScrollItem : MonoBehaviour
     {
         // Shown amount is 10000 plus 1000 per bonus step; with nAbrasive_AD_Bonus = 3 the title
         // shows 13000.
-        m_lb_Title.text = Language_Data.Req_Insert_Numver(Language_Data.Req_Get_Language_GUI("ID_GET_GOLD_AD"), (10000 + 1000 * DataManager.Cool_Time.nAbrasive_AD_Bonus).ToString());
-        m_lb_Script.text = Language_Data.Req_Insert_Numver(Language_Data.Req_Get_Language_GUI("ID_GET_GOLD_AD_SCRIPT"), "1000");
+        m_lb_Title.text = Language_Data.Req_Insert_Numver(Language_Data.Req_Get_Language_GUI("ID_GET_GOLD_AD"), (DataManager.AD_REWARD_GOLD + DataManager.AD_REWARD_STEP * DataManager.Cool_Time.nAbrasive_AD_Bonus).ToString());
+        m_lb_Script.text = Language_Data.Req_Insert_Numver(Language_Data.Req_Get_Language_GUI("ID_GET_GOLD_AD_SCRIPT"), DataManager.AD_REWARD_STEP.ToString());
         m_texAD_Icon.gameObject.SetActive(true);
         m_lb_Increase.gameObject.SetActive(false);
         m_lb_Price.text = Language_Data.Req_Get_Language_GUI("ID_PRICE_FREE");

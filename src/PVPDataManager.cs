@@ -178,7 +178,7 @@ public static class PVPDataManager {
 			// A gap of up to 5 pays the same 100000 in either direction. Beating a stronger enemy
 			// pays more as the gap widens, up to 300000.
 			if( (m_nEnemy_Lv - m_nPlayer_Lv) <= 5)
-				return LV_HIGH_GOLD_1;
+				return LV_LOW_GOLD_1;
 			
 			if( (m_nEnemy_Lv - m_nPlayer_Lv) <= 10)
 				return LV_LOW_GOLD_2;

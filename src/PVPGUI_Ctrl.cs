@@ -100,8 +100,8 @@ public class PVPGUI_Ctrl : MonoBehaviour {
 
 		// The countdown shows 5..1, then "FIGHT!", then play starts one tick later, so about six
 		// seconds pass before the buttons are enabled.
-		m_nCountDown = 5;
-		m_nTimeLimit = 100;
+		m_nCountDown = PVPDataManager.FIGHT_COUNTDOWN;
+		m_nTimeLimit = PVPDataManager.TIME_LIMIT;
 		m_nBossNum = 0;
 		m_bClear = false;
 		m_bBoss = bBoss;

@@ -226,7 +226,7 @@ public class PVP_Ctrl : MonoBehaviour
     bool Check_HeavyAttackDistance()
     {
         float fDistance = Mathf.Abs(m_cPlayer_Object.transform.localPosition.x - m_cEnemy_Object.transform.localPosition.x);
-        if (fDistance <= 3f)
+        if (fDistance <= PVPDataManager.HEAVY_ATTACK_DIST)
             return true;
 
         return false;
@@ -235,7 +235,7 @@ public class PVP_Ctrl : MonoBehaviour
     bool Check_AttackDistance()
     {
         float fDistance = Mathf.Abs(m_cPlayer_Object.transform.localPosition.x - m_cEnemy_Object.transform.localPosition.x);
-        if (fDistance <= 3f)
+        if (fDistance <= PVPDataManager.ATTACK_DIST)
             return true;
 
         return false;
@@ -248,7 +248,7 @@ public class PVP_Ctrl : MonoBehaviour
     bool Check_ForwardDistance()
     {
         float fDistance = Mathf.Abs(m_cPlayer_Object.transform.localPosition.x - m_cEnemy_Object.transform.localPosition.x);
-        if (fDistance < 1.99f)
+        if (fDistance < PVPDataManager.MOVE_DIST)
             return false;
 
         return true;
@@ -260,7 +260,7 @@ public class PVP_Ctrl : MonoBehaviour
     /// </summary>
     bool Check_BackBound_Player()
     {
-        if (m_cPlayer_Object.transform.localPosition.x <= -3f)
+        if (m_cPlayer_Object.transform.localPosition.x <= -PVPDataManager.MOVE_BOUND)
             return false;
 
         return true;
@@ -268,7 +268,7 @@ public class PVP_Ctrl : MonoBehaviour
 
     bool Check_BackBound_Enemy()
     {
-        if (m_cEnemy_Object.transform.localPosition.x >= 3f)
+        if (m_cEnemy_Object.transform.localPosition.x >= PVPDataManager.MOVE_BOUND)
             return false;
 
         return true;
@@ -280,9 +280,9 @@ public class PVP_Ctrl : MonoBehaviour
     /// </summary>
     void Camera_Walk()
     {
-        if (m_cPlayer_Object.transform.localPosition.x <= -2f)
+        if (m_cPlayer_Object.transform.localPosition.x <= -PVPDataManager.CAMERA_BOUND)
         {
-            float fPos_X = m_cPlayer_Object.transform.localPosition.x - (-2f);
+            float fPos_X = m_cPlayer_Object.transform.localPosition.x - (-PVPDataManager.CAMERA_BOUND);
             m_MainCamera.transform.localPosition = new Vector3(fPos_X, 0f, -10f);
         }
         else if (m_cPlayer_Object.transform.localPosition.x > 0f)
