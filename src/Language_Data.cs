@@ -221,13 +221,13 @@ public static class Language_Data
         {
             switch (m_nSystemLanguage)
             {
-                case SystemLanguage.Korean:             { LANG_NAME LangName = LangList[nIDX]; strLanguage = LangName.strKor; } break;
-                case SystemLanguage.Spanish:            { LANG_NAME LangName = LangList[nIDX]; strLanguage = LangName.strSpa; } break;
-                case SystemLanguage.Portuguese:         { LANG_NAME LangName = LangList[nIDX]; strLanguage = LangName.strPor; } break;
-                case SystemLanguage.German:             { LANG_NAME LangName = LangList[nIDX]; strLanguage = LangName.strGerm; } break;
-                case SystemLanguage.ChineseSimplified:  { LANG_NAME LangName = LangList[nIDX]; strLanguage = LangName.strChn_Simple; } break;
+                case SystemLanguage.Korean:             strLanguage = LangList[nIDX].strKor; break;
+                case SystemLanguage.Spanish:            strLanguage = LangList[nIDX].strSpa; break;
+                case SystemLanguage.Portuguese:         strLanguage = LangList[nIDX].strPor; break;
+                case SystemLanguage.German:             strLanguage = LangList[nIDX].strGerm; break;
+                case SystemLanguage.ChineseSimplified:  strLanguage = LangList[nIDX].strChn_Simple; break;
                 case SystemLanguage.ChineseTraditional:
-                case SystemLanguage.Chinese:            { LANG_NAME LangName = LangList[nIDX]; strLanguage = LangName.strChn_Tradi; } break;
+                case SystemLanguage.Chinese:            strLanguage = LangList[nIDX].strChn_Tradi; break;
                 default:                                strLanguage = LangList[nIDX].strEng; break;
             }
         }
@@ -243,13 +243,13 @@ public static class Language_Data
         {
             switch (m_nSystemLanguage)
             {
-                case SystemLanguage.Korean:             { LANG_SCRIPT LangScript = LangList[nIDX]; strLanguage = LangScript.strTitleKor; } break;
-                case SystemLanguage.Spanish:            { LANG_SCRIPT LangScript = LangList[nIDX]; strLanguage = LangScript.strTitleSpa; } break;
-                case SystemLanguage.Portuguese:         { LANG_SCRIPT LangScript = LangList[nIDX]; strLanguage = LangScript.strTitlePor; } break;
-                case SystemLanguage.German:             { LANG_SCRIPT LangScript = LangList[nIDX]; strLanguage = LangScript.strTitleGerm; } break;
-                case SystemLanguage.ChineseSimplified:  { LANG_SCRIPT LangScript = LangList[nIDX]; strLanguage = LangScript.strTitleChn_Simple; } break;
+                case SystemLanguage.Korean:             strLanguage = LangList[nIDX].strTitleKor; break;
+                case SystemLanguage.Spanish:            strLanguage = LangList[nIDX].strTitleSpa; break;
+                case SystemLanguage.Portuguese:         strLanguage = LangList[nIDX].strTitlePor; break;
+                case SystemLanguage.German:             strLanguage = LangList[nIDX].strTitleGerm; break;
+                case SystemLanguage.ChineseSimplified:  strLanguage = LangList[nIDX].strTitleChn_Simple; break;
                 case SystemLanguage.ChineseTraditional:
-                case SystemLanguage.Chinese:            { LANG_SCRIPT LangScript = LangList[nIDX]; strLanguage = LangScript.strTitleChn_Tradi; } break;
+                case SystemLanguage.Chinese:            strLanguage = LangList[nIDX].strTitleChn_Tradi; break;
                 default:                                strLanguage = LangList[nIDX].strTitleEng; break;
             }
         }
@@ -263,13 +263,13 @@ public static class Language_Data
         {
             switch (m_nSystemLanguage)
             {
-                case SystemLanguage.Korean:             { LANG_SCRIPT LangScript = LangList[nIDX]; strLanguage = LangScript.strScriptsKor; } break;
-                case SystemLanguage.Spanish:            { LANG_SCRIPT LangScript = LangList[nIDX]; strLanguage = LangScript.strScriptsSpa; } break;
-                case SystemLanguage.Portuguese:         { LANG_SCRIPT LangScript = LangList[nIDX]; strLanguage = LangScript.strScriptsPor; } break;
-                case SystemLanguage.German:             { LANG_SCRIPT LangScript = LangList[nIDX]; strLanguage = LangScript.strScriptsGerm; } break;
-                case SystemLanguage.ChineseSimplified:  { LANG_SCRIPT LangScript = LangList[nIDX]; strLanguage = LangScript.strScriptsChn_Simple; } break;
+                case SystemLanguage.Korean:             strLanguage = LangList[nIDX].strScriptsKor; break;
+                case SystemLanguage.Spanish:            strLanguage = LangList[nIDX].strScriptsSpa; break;
+                case SystemLanguage.Portuguese:         strLanguage = LangList[nIDX].strScriptsPor; break;
+                case SystemLanguage.German:             strLanguage = LangList[nIDX].strScriptsGerm; break;
+                case SystemLanguage.ChineseSimplified:  strLanguage = LangList[nIDX].strScriptsChn_Simple; break;
                 case SystemLanguage.ChineseTraditional:
-                case SystemLanguage.Chinese:            { LANG_SCRIPT LangScript = LangList[nIDX]; strLanguage = LangScript.strScriptsChn_Tradi; } break;
+                case SystemLanguage.Chinese:            strLanguage = LangList[nIDX].strScriptsChn_Tradi; break;
                 default:                                strLanguage = LangList[nIDX].strScriptsEng; break;
             }
         }

@@ -332,7 +332,7 @@ public class SwordUpgrade_Ctrl : MonoBehaviour
             return;
 
         // Each call adds a new copy under this object; nothing here removes it.
-        GameObject Buffeffect = GameObject.Instantiate(m_spSword_Buf_Effect.gameObject) as GameObject;
+        GameObject Buffeffect = GameObject.Instantiate(m_spSword_Buf_Effect.gameObject);
         Buffeffect.transform.parent = transform;
         Buffeffect.SetActive(true);
     }
