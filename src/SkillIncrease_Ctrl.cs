@@ -104,8 +104,7 @@ public class SkillIncrease_Ctrl : MonoBehaviour
 
         cScrollItem.transform.parent = m_Skill_Scroll_Grid.transform;
 
-        // Y is set from x on purpose, keeping the clone's x on both axes; the grid is expected to
-        // reposition children.
+        // The clone keeps its own x and y; the grid is expected to reposition children.
         cScrollItem.transform.localPosition = new Vector3(cScrollItem.transform.localPosition.x, cScrollItem.transform.localPosition.y, 0.0f);
 
         cScrollItem.transform.localScale = new Vector3(1f, 1f, 1f);
